@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using ZenveNo.Installation.WinForm;
+using DotWrapper.Utils;
+using ZenveNo.Installation.Base;
+
+namespace DotWrapper
+{
+    public class FrmConfigurationErrorPage : Form
+    {
+        #region Constructor
+
+        public FrmConfigurationErrorPage()
+        {
+        }
+
+        #endregion Constructor
+    }
+}

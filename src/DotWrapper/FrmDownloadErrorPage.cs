@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+using ZenveNo.Installation.WinForm;
+using ZenveNo.Download;
+using DotWrapper.Utils;
+
+namespace DotWrapper
+{
+    public class FrmDownloadErrorPage : Form
+    {
+        #region Constructor
+
+        public FrmDownloadErrorPage()
+        {
+        }
+
+        #endregion Constructor
+    }
+}

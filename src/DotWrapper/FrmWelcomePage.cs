@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using ZenveNo.Installation.WinForm;
+using ZenveNo.Infrastructure;
+using ZenveNo.Installation.WinForm.Cache;
+using DotWrapper.Utils;
+using ZenveNo.Professional.RemoteConfig;
+
+namespace DotWrapper
+{
+    public class FrmWelcomePage : Form
+    {
+
+    }
+}
