@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ZenveNo.Installation.WinForm;
 using DotWrapper.Utils;
-using ZenveNo.Installation.Base;
 
 namespace DotWrapper
 {

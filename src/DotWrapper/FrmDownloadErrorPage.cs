@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ZenveNo.Installation.WinForm;
-using ZenveNo.Download;
 using DotWrapper.Utils;
 
 namespace DotWrapper

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ZenveNo.Installation.WinForm;
 using ZenveNo.Infrastructure;
-using ZenveNo.Installation.WinForm.Cache;
 using DotWrapper.Utils;
 using ZenveNo.Professional.RemoteConfig;
 

@@ -9,7 +9,7 @@ namespace Hosting
 {
     class FormPageBinder : ZenveNo.Installation.WinForm.IFormPageBinder
     {
-        FrmOptionalPage optionalPage = null;
+        DotWrapper.FrmOptionalPage optionalPage = null;
         Form form = null;
         static FormPageBinder instance;
         public static FormPageBinder GetInstance()
@@ -25,7 +25,7 @@ namespace Hosting
         {
             if (name == StringResources.StringDecoder.tcw3MwkQ4v(0))
             {
-                form = new FrmSplash();
+                form = new FrmLoadingPage();
             }
             else if (name == StringResources.StringDecoder.tcw3MwkQ4v(24))
             {
@@ -33,8 +33,8 @@ namespace Hosting
             }
             else if (name == StringResources.StringDecoder.tcw3MwkQ4v(50))
             {
-                form = new FrmOptionalPage();
-                optionalPage = (FrmOptionalPage)form;
+                form = new DotWrapper.FrmOptionalPage();
+                optionalPage = (DotWrapper.FrmOptionalPage)form;
             }
             else if (name == StringResources.StringDecoder.tcw3MwkQ4v(78))
             {
@@ -59,7 +59,7 @@ namespace Hosting
         {
             if (optionalPage != null)
             {
-                optionalPage.SetLayoutManager(pm);
+                optionalPage.ApplyProductLayout(pm);
             }
         }
 

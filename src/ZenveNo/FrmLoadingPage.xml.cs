@@ -32,6 +32,12 @@ namespace ZenveNo
             base.QuitButtonClick(sender, e);
         }
 
+        protected override void OnShown(object sender, System.EventArgs e)
+        {
+            base.OnShown(sender, e);
+            Launching.Launcher.Init();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();

@@ -50,6 +50,7 @@ namespace ZenveNo
             InitializeComponent();
             pbBackground.Controls.Add(pbCloseButton);
             // Assign event handlers for updating the progress bar.
+            ProgressBarUpdater.OnProgressUpdate -= HandleProgressUpdate;
             ProgressBarUpdater.OnProgressUpdate += HandleProgressUpdate;
         }
 
@@ -63,14 +64,14 @@ namespace ZenveNo
             // Check whether all installation steps have completed.
             if (progressEventArgs.state == 4)
             {
-                FormPageManager.GetManager().LoadFormName("FrmFinishPage");
+                FormPageManager.GetManager().LoadFormName(FormPageManager.FORMFINISH_NAME);
             }
         }
 
         private void RetryButtonClicked(object d, EventArgs e)
         {
             ProgressBarUpdater.RetryClicked();
-            FormPageManager.GetManager().LoadFormName("FrmProgressPage");
+            FormPageManager.GetManager().LoadFormName(FormPageManager.FORMPROGRESS_NAME);
         }
 
         protected override void CloseForm(object sender, FormClosingEventArgs e)
@@ -445,6 +446,7 @@ namespace ZenveNo
             Controls.Add(rtbTipText);
             Controls.Add(firstProgressBar);
             Controls.Add(btnNextOnProfessional);
+            Controls.Add(btnRetryInstall);
             Controls.Add(pbBackground);
             FormBorderStyle = FormBorderStyle.None;
             Name = "FrmProgressPage";

@@ -36,7 +36,7 @@ namespace ZenveNo.Professional.Analytics
         private AnalyticsManager()
         {
             baseParams = new Dictionary<string, string>();
-            AddBaseParam(Parameter.Id, CryptUtils.ComputeHash(WindowsIdentity.GetCurrent().User.Value, "<HASH_SALT>"));
+            AddBaseParam(Parameter.Id, CryptUtils.ComputeHash(OSUtils.UserId(), "<HASH_SALT>"));
             AddBaseParam(Parameter.SessionId, DateTime.Now.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture));
             AddBaseParam(Parameter.ACNM, ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.ACNM, ""));
             AddBaseParam(Parameter.Product, ConfigParser.GetConfig().GetConfigValue(ConfigConstsPro.PRODUCT, ""));

@@ -1,0 +1,350 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Xml;
+using ZenveNo.Infrastructure;
+using ZenveNo.Installation.Configuration;
+using ZenveNo.Installation.Events;
+using ZenveNo.Installation.WinForm;
+using ZenveNo.UILayouts.ProductLayouts;
+
+namespace ZenveNo.Installation.Packages
+{
+    /// <summary>
+    /// One product to install: it downloads the product's file, runs it, and tells its state
+    /// changes and outcome through its events.
+    /// </summary>
+    public class InstallationPackage
+    {
+        public enum State { Pending, Downloading, DownloadEnd, Running, RunEnd, Skipped, Discard, Error }
+
+        public delegate void EventDelegate(Dictionary<string, string> parameters);
+
+        public ProductSettings ProdSettings;
+        public State InstallationState { get; private set; }
+        public string DownloadLink;
+
+        /// <summary>True when the package may run as soon as it is downloaded.</summary>
+        internal bool hHWOtGEDSZ;
+        /// <summary>True while the installer finalizes: reports then skip the slower debug values.</summary>
+        internal bool dQXOyEv8gI;
+        /// <summary>The downloaded file.</summary>
+        internal DownloadedFile Y8iOsadaQp;
+        /// <summary>The exit code of the run.</summary>
+        internal int J5FOMHLFp9;
+        /// <summary>How long the run took, in milliseconds.</summary>
+        internal long h7COBbZUPj;
+
+        private string _discardReason = "";
+        private string _commandLine = "";
+        private readonly List<KeyValuePair<string, EventDelegate>> _eventDelegates = new List<KeyValuePair<string, EventDelegate>>();
+        private readonly List<Dictionary<string, string>> _eventParameters = new List<Dictionary<string, string>>();
+
+        public event Action<State> OnChangeState;
+        public event Action OnInstallSuccess;
+        public event Action OnUserQuit;
+        /// <summary>The install failed, with an error code and message.</summary>
+        public event Action<int, string> K56O7lrAiu;
+
+        public InstallationPackage(ProductSettings settings)
+        {
+            ProdSettings = settings;
+            foreach (XmlNode node in settings.StaticData.SelectNodes("Event"))
+            {
+                var parameters = new Dictionary<string, string>();
+                foreach (XmlNode param in node.SelectNodes("Param"))
+                {
+                    parameters[XmlParser.GetStringValue(param, "key")] = XmlParser.GetStringValue(param, "value");
+                }
+                string trigger = XmlParser.GetStringValue(node, "trigger");
+                EventDelegate eventDelegate = AttachEventDelegate(XmlParser.GetStringValue(node, "name"), trigger, parameters);
+                if (eventDelegate == null) continue;
+                _eventDelegates.Add(new KeyValuePair<string, EventDelegate>(trigger, eventDelegate));
+                _eventParameters.Add(parameters);
+            }
+        }
+
+        /// <summary>
+        /// A product event dispatches the installer event of its name when its trigger state comes.
+        /// </summary>
+        protected virtual EventDelegate AttachEventDelegate(string name, string trigger, Dictionary<string, string> parameters)
+        {
+            return p => EventManager.GetManager().DispatchEvent(name, this);
+        }
+
+        /// <summary>The product's name.</summary>
+        internal string P16H8p2KNq()
+        {
+            return ProdSettings.Name;
+        }
+
+        /// <summary>Why the package was discarded; empty when a requirement was unfulfilled.</summary>
+        internal string qvBOhjrH8P()
+        {
+            return _discardReason;
+        }
+
+        /// <summary>The hash of the downloaded file.</summary>
+        internal string wjIHovbBJD()
+        {
+            return Y8iOsadaQp == null ? "" : Y8iOsadaQp.Hash();
+        }
+
+        /// <summary>The command line that was run.</summary>
+        internal string JFoHzUGB0u()
+        {
+            return _commandLine;
+        }
+
+        /// <summary>
+        /// Lets a package that waits for the first download run; runs it when it is downloaded.
+        /// </summary>
+        internal bool QUDHAI4mUD(object sender, EventArgs e)
+        {
+            hHWOtGEDSZ = true;
+            if (InstallationState == State.DownloadEnd) Run();
+            return true;
+        }
+
+        private void SetState(State state)
+        {
+            InstallationState = state;
+            var handler = OnChangeState;
+            if (handler != null) handler(state);
+            for (int i = 0; i < _eventDelegates.Count; i++)
+            {
+                if (_eventDelegates[i].Key == state.ToString()) _eventDelegates[i].Value(_eventParameters[i]);
+            }
+        }
+
+        private void Fail(int code, string message)
+        {
+            var handler = K56O7lrAiu;
+            if (handler != null) handler(code, message);
+        }
+
+        internal bool IsFinal
+        {
+            get { return InstallationState == State.RunEnd || InstallationState == State.Skipped || InstallationState == State.Discard; }
+        }
+
+        /// <summary>
+        /// Downloads the file from the first of the product's URLs that answers.
+        /// </summary>
+        internal bool Download(string folder)
+        {
+            SetState(State.Downloading);
+            string error = "no download URL";
+            foreach (string url in ProdSettings.DownloadURLs)
+            {
+                try
+                {
+                    string path = Path.Combine(folder, Path.GetFileName(new Uri(url).LocalPath));
+                    using (var client = new WebClient()) client.DownloadFile(url, path);
+                    DownloadLink = url;
+                    Y8iOsadaQp = new DownloadedFile(path);
+                    SetState(State.DownloadEnd);
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    if (!(ex is WebException || ex is UriFormatException || ex is NotSupportedException)) throw;
+                    error = ex.Message;
+                }
+            }
+            SetState(State.Error);
+            Fail(1, error);
+            return false;
+        }
+
+        internal bool Run()
+        {
+            SetState(State.Running);
+            try
+            {
+                string path = Y8iOsadaQp.Path;
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+                _commandLine = (path + " " + ProdSettings.Arguments).Trim();
+                var watch = Stopwatch.StartNew();
+                using (Process process = Process.Start(new ProcessStartInfo(path, ProdSettings.Arguments) { UseShellExecute = false }))
+                {
+                    process.WaitForExit();
+                    J5FOMHLFp9 = process.ExitCode;
+                }
+                h7COBbZUPj = watch.ElapsedMilliseconds;
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                SetState(State.Error);
+                Fail(2, ex.Message);
+                return false;
+            }
+            SetState(State.RunEnd);
+            if (J5FOMHLFp9 != 0)
+            {
+                Fail(J5FOMHLFp9, "exit code " + J5FOMHLFp9);
+                return false;
+            }
+            var handler = OnInstallSuccess;
+            if (handler != null) handler();
+            return true;
+        }
+
+        internal void Skip()
+        {
+            SetState(State.Skipped);
+        }
+
+        internal void Discard(string reason)
+        {
+            _discardReason = reason;
+            SetState(State.Discard);
+        }
+
+        internal void UserQuit()
+        {
+            dQXOyEv8gI = true;
+            var handler = OnUserQuit;
+            if (handler != null && !IsFinal) handler();
+        }
+
+        internal class DownloadedFile
+        {
+            public readonly string Path;
+
+            public DownloadedFile(string path)
+            {
+                Path = path;
+            }
+
+            /// <summary>The file's size in bytes.</summary>
+            public long PVrdsab1hv()
+            {
+                return new FileInfo(Path).Length;
+            }
+
+            public string Hash()
+            {
+                using (var md5 = System.Security.Cryptography.MD5.Create())
+                using (var stream = File.OpenRead(Path))
+                {
+                    return string.Concat(md5.ComputeHash(stream).Select(b => b.ToString("x2")));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Installs the configured products: every mandatory one and every optional one that the
+    /// user accepted, in the configuration's order, on a worker thread.
+    /// </summary>
+    public class PackageManager
+    {
+        protected Dictionary<string, InstallationPackage> _packageDictionary = new Dictionary<string, InstallationPackage>();
+        /// <summary>The offers' layout manager.</summary>
+        internal ProductLayoutManager nJLJkHlnvU;
+        private Thread _worker;
+        private volatile bool _quit;
+
+        public PackageManager()
+        {
+            ProgressBarUpdater.OnRetry += Activate;
+        }
+
+        public virtual InstallationPackage CreatePackage(ProductSettings settings)
+        {
+            return new InstallationPackage(settings);
+        }
+
+        internal virtual int Initialize()
+        {
+            int maxOptional, maxConfirmed, maxDeclined;
+            SetOptionalProductsFlowLimitations(out maxOptional, out maxConfirmed, out maxDeclined);
+            nJLJkHlnvU.SetFlowLimitations(maxOptional, maxConfirmed, maxDeclined);
+            foreach (ProductSettings settings in ConfigParser.GetConfig().GetProductsSettings())
+            {
+                _packageDictionary[settings.Name] = CreatePackage(settings);
+            }
+            return _packageDictionary.Count;
+        }
+
+        protected virtual void SetOptionalProductsFlowLimitations(out int maxOptional, out int maxConfirmed, out int maxDeclined)
+        {
+            maxOptional = maxConfirmed = maxDeclined = int.MaxValue;
+        }
+
+        /// <summary>
+        /// Starts the installation, or resumes it after a failed download; does nothing while it runs.
+        /// </summary>
+        public void Activate()
+        {
+            lock (_packageDictionary)
+            {
+                if (_quit || (_worker != null && _worker.IsAlive)) return;
+                _worker = new Thread(Install) { IsBackground = true };
+                _worker.Start();
+            }
+        }
+
+        internal void Install()
+        {
+            List<InstallationPackage> packages = _packageDictionary.Values.ToList();
+            string folder = KnownFolders.GetPath(KnownFolder.Downloads);
+            Directory.CreateDirectory(folder);
+            int steps = 0;
+            foreach (InstallationPackage package in packages)
+            {
+                if (_quit) return;
+                string name = package.ProdSettings.Name;
+                if (package.InstallationState == InstallationPackage.State.Pending)
+                {
+                    if (package.ProdSettings.IsOptional && !nJLJkHlnvU.WasShown(name)) package.Discard("not offered");
+                    else if (package.ProdSettings.IsOptional && !nJLJkHlnvU.IsAccepted(name)) package.Skip();
+                    else if (package.ProdSettings.DownloadURLs.Count == 0) package.Discard("no download URL");
+                    else if (!package.ProdSettings.PreInstall.IsFulfilled()) package.Discard("");
+                }
+                if (package.InstallationState == InstallationPackage.State.Pending || package.InstallationState == InstallationPackage.State.Error)
+                {
+                    ProgressBarUpdater.Update(ProgressEventArgs.PROGRESS, steps * 50 / packages.Count, name);
+                    if (!package.Download(folder))
+                    {
+                        ProgressBarUpdater.Update(ProgressEventArgs.ERROR, steps * 50 / packages.Count, name);
+                        return;
+                    }
+                }
+                steps++;
+                if (package.InstallationState == InstallationPackage.State.DownloadEnd && package.hHWOtGEDSZ && !RunPackage(package, steps, packages.Count)) return;
+                steps++;
+            }
+            foreach (InstallationPackage package in packages.Where(p => p.InstallationState == InstallationPackage.State.DownloadEnd))
+            {
+                if (!RunPackage(package, steps, packages.Count)) return;
+            }
+            ProgressBarUpdater.Update(ProgressEventArgs.FINISHED, 100, "");
+        }
+
+        /// <summary>
+        /// A mandatory product that fails to run ends the installation with the "Exit" event.
+        /// </summary>
+        private bool RunPackage(InstallationPackage package, int steps, int count)
+        {
+            ProgressBarUpdater.Update(ProgressEventArgs.PROGRESS, steps * 50 / count, package.ProdSettings.Name);
+            if (package.Run() || package.ProdSettings.IsOptional) return true;
+            EventManager.GetManager().DispatchEvent("Exit", this);
+            return false;
+        }
+
+        /// <summary>
+        /// The user quits: the work stops and each package that has not ended hears OnUserQuit.
+        /// </summary>
+        public void Quit()
+        {
+            _quit = true;
+            foreach (InstallationPackage package in _packageDictionary.Values) package.UserQuit();
+        }
+    }
+}
