@@ -70,11 +70,12 @@ namespace ZenveNo.Installation.WinForm
             int index = Array.IndexOf(PageOrder, name);
             if (index >= 0) _pageIndex = index;
             form.TopLevel = false;
-            form.Dock = DockStyle.Fill;
+            form.Location = System.Drawing.Point.Empty;
             Form previous = CurrentForm;
             CurrentForm = form;
             _parent.pnlContent.Controls.Add(form);
             form.Show();
+            _parent.ClientSize = form.Size;
             form.BringToFront();
             if (previous != null && previous != form)
             {

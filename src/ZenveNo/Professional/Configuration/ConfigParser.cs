@@ -59,7 +59,7 @@ namespace ZenveNo.Professional.Configuration
             if (System.Linq.Enumerable.Contains<string>(ZenveNo.Professional.Configuration.ConfigConstsPro.SensitiveConfigKeys, entryKey.ToUpper())) return;
             string d = entryKey;
             // The prefix is added only when absent, so it is never doubled.
-            if (!d.StartsWith(StringResources.StringDecoder.GetString(-2106637043 >> 4 ^ -131669400)))
+            if (!d.StartsWith(StringResources.StringDecoder.GetString(unchecked(1593645277 - -1087937409) ^ -1613393472)))
             {
                 d = StringResources.StringDecoder.GetString(unchecked(1593645277 - -1087937409) ^ -1613393472) + d;
             }
