@@ -88,7 +88,11 @@ namespace ImageLoading
                     var request = WebRequest.Create(imagePath);
                     if (requestData.Callback == null)
                     {
-                        requestData.Result = LoadImageFromStream(request.GetResponse().GetResponseStream(), requestData.Source);
+                        // The response is closed once read, or its connection stays taken.
+                        using (WebResponse response = request.GetResponse())
+                        {
+                            requestData.Result = LoadImageFromStream(response.GetResponseStream(), requestData.Source);
+                        }
                     }
                     else
                     {
