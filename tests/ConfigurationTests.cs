@@ -7,9 +7,10 @@ using ZenveNo.Installation.Configuration;
 using ZenveNo.Professional.Configuration;
 using ZenveNo.Professional.Packages;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Setup.Tests
 {
-    [Collection("program")]
     public class ConfigurationTests
     {
         [Fact]
