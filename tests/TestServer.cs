@@ -70,6 +70,7 @@ namespace Setup.Tests
         {
             var doc = new XmlDocument();
             using (Stream stream = typeof(ConfigParser).Assembly.GetManifestResourceStream("config.xml")) doc.Load(stream);
+            if (extraXml.Contains("<Product")) foreach (XmlNode product in doc.SelectNodes("/Config/Product")) doc.DocumentElement.RemoveChild(product);
             foreach (string name in removedEntries) doc.DocumentElement.RemoveChild(doc.SelectSingleNode("/Config/Entry[@name='" + name + "']"));
             var fragment = doc.CreateDocumentFragment();
             fragment.InnerXml = extraXml;
@@ -78,6 +79,25 @@ namespace Setup.Tests
             config.Load(doc);
             typeof(ConfigParser).GetField("_config", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, config);
             return config;
+        }
+
+        /// <summary>
+        /// A configuration whose outside addresses are this server's, with fresh analytics.
+        /// </summary>
+        public ConfigParser UseConfigHere(string extraXml = "")
+        {
+            Serve("/analytics", "ok");
+            ConfigParser config = UseConfig("<Entry name='S9720' value='" + Url + "/analytics'/><Entry name='S9750' value='" + Url + "/remote.xml'/>"
+                + "<Entry name='S9788' value='" + Url + "/dynamic.xml'/>" + extraXml);
+            Reset(typeof(ZenveNo.Professional.Analytics.AnalyticsManager), "_instance");
+            return config;
+        }
+
+        /// <summary>The bodies of the analytics posts received (those holding a text), once all sends have ended.</summary>
+        public List<string> Reports(string containing = "")
+        {
+            ZenveNo.Professional.Analytics.AnalyticsManager.GetManager().FinalizeReports();
+            lock (Requests) return Requests.FindAll(r => r.Item1 == "/analytics" && r.Item2.Contains(containing)).ConvertAll(r => r.Item2);
         }
 
         /// <summary>Sets a private static field of the program's singletons back to null.</summary>
