@@ -74,6 +74,32 @@ namespace Setup.Tests
         }
 
         [Fact]
+        public void AConfigurationMissingAMandatoryEntryOpensOnTheConfigurationErrorPage()
+        {
+            TestServer.UseConfig("", ZenveNo.Professional.Configuration.ConfigConstsPro.URL_ANALYTICS);
+            ZenveNo.Professional.ZenveNoManager.GetManager().InitInstaller(new string[0], typeof(Launching.Launcher).Assembly);
+            Assert.False(ZenveNo.Professional.ZenveNoManager.GetManager().IsConfigValid);
+            var parent = new FrmParent();
+            FormPageManager.GetManager().Bind(parent, Hosting.FormPageBinder.GetInstance());
+            parent.Show();
+            Assert.IsType<ZenveNo.FrmConfigurationErrorPage>(FormPageManager.GetManager().CurrentForm);
+            parent.Dispose();
+        }
+
+        [Fact]
+        public void UnhandledErrorsAreLoggedAndTheInstallerGoesOn()
+        {
+            var log = new System.IO.StringWriter();
+            System.IO.TextWriter error = Console.Error;
+            Console.SetError(log);
+            ZenveNo.Professional.ZenveNoManager.GetManager().ThreadExceptionEventHandler(null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("on the UI")));
+            ZenveNo.Professional.ZenveNoManager.GetManager().UnhandledExceptionHandler(null, new UnhandledExceptionEventArgs(new InvalidOperationException("elsewhere"), false));
+            Console.SetError(error);
+            Assert.Contains("on the UI", log.ToString());
+            Assert.Contains("elsewhere", log.ToString());
+        }
+
+        [Fact]
         public void TheExitEventShowsTheDownloadErrorPage()
         {
             TestServer.UseConfig();
