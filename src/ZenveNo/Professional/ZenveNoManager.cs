@@ -18,7 +18,6 @@ namespace ZenveNo.Professional
     {
         private static readonly ZenveNoManager _instance = new ZenveNoManager();
         private PackageManagerPro _packageManager;
-        private ProductLayoutManager _layoutManager;
         private bool _initialized;
 
         public bool IsConfigValid { get; private set; }
@@ -39,8 +38,7 @@ namespace ZenveNo.Professional
             config.SetStringValue("Arguments", string.Join(" ", args));
             IsConfigValid = config.Validate();
             if (!IsConfigValid) return;
-            _layoutManager = new ProductLayoutManager(config.GetProductsSettings());
-            _packageManager = new PackageManagerPro { nJLJkHlnvU = _layoutManager };
+            _packageManager = new PackageManagerPro { nJLJkHlnvU = new ProductLayoutManager(config.GetProductsSettings()) };
             AnalyticsManager.GetManager();
         }
 
@@ -65,7 +63,7 @@ namespace ZenveNo.Professional
 
         internal ProductLayoutManager LayoutManager
         {
-            get { return Packages == null ? null : _layoutManager; }
+            get { return Packages == null ? null : Packages.nJLJkHlnvU; }
         }
 
         public void Activate()

@@ -41,8 +41,8 @@ namespace ZenveNo.Installation.Packages
 
         private string _discardReason = "";
         private string _commandLine = "";
-        private readonly List<KeyValuePair<string, EventDelegate>> _eventDelegates = new List<KeyValuePair<string, EventDelegate>>();
-        private readonly List<Dictionary<string, string>> _eventParameters = new List<Dictionary<string, string>>();
+        /// <summary>The product's events: each trigger state with the call it makes.</summary>
+        private readonly List<KeyValuePair<string, Action>> _events = new List<KeyValuePair<string, Action>>();
 
         public event Action<State> OnChangeState;
         public event Action OnInstallSuccess;
@@ -62,9 +62,7 @@ namespace ZenveNo.Installation.Packages
                 }
                 string trigger = XmlParser.GetStringValue(node, "trigger");
                 EventDelegate eventDelegate = AttachEventDelegate(XmlParser.GetStringValue(node, "name"), trigger, parameters);
-                if (eventDelegate == null) continue;
-                _eventDelegates.Add(new KeyValuePair<string, EventDelegate>(trigger, eventDelegate));
-                _eventParameters.Add(parameters);
+                if (eventDelegate != null) _events.Add(new KeyValuePair<string, Action>(trigger, () => eventDelegate(parameters)));
             }
         }
 
@@ -115,9 +113,9 @@ namespace ZenveNo.Installation.Packages
             InstallationState = state;
             var handler = OnChangeState;
             if (handler != null) handler(state);
-            for (int i = 0; i < _eventDelegates.Count; i++)
+            foreach (KeyValuePair<string, Action> productEvent in _events)
             {
-                if (_eventDelegates[i].Key == state.ToString()) _eventDelegates[i].Value(_eventParameters[i]);
+                if (productEvent.Key == state.ToString()) productEvent.Value();
             }
         }
 
