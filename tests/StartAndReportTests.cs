@@ -107,13 +107,13 @@ namespace Setup.Tests
         {
             server.UseConfigHere();
             int calls = 0;
-            server.Routes["/flaky"] = (r, b) => ++calls < 3 ? Tuple.Create(503, "") : Tuple.Create(200, "done:" + b);
+            server.Routes["/flaky"] = b => ++calls < 3 ? Tuple.Create(503, "") : Tuple.Create(200, "done:" + b);
             var request = (HttpWebRequest)WebRequest.Create(server.Url + "/flaky");
             request.Method = "POST";
             Assert.Equal("done:body", new Transport.HttpRetryClient().SendWithRetry(request, "body"));
             Assert.Equal(3, calls);
             Assert.Equal("test-session", ConfigParser.GetConfig().SessionParams.ipqJSrX0NF("as_zero_session"));
-            server.Routes["/flaky"] = (r, b) => Tuple.Create(404, "");
+            server.Routes["/flaky"] = b => Tuple.Create(404, "");
             calls = 0;
             Assert.Equal("", new Transport.HttpRetryClient().SendWithRetry((HttpWebRequest)WebRequest.Create(server.Url + "/flaky")));
         }

@@ -12,54 +12,86 @@ using ZenveNo.Installation.Configuration;
 namespace Setup.Tests
 {
     /// <summary>
-    /// A small HTTP server on 127.0.0.1 for the tests: it answers each path from a table and keeps
+    /// A small HTTP server on 127.0.0.1 for the tests (plain sockets: one request a connection): it answers each path from a table and keeps
     /// every request it got.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
-        private readonly HttpListener _listener = new HttpListener();
-        public readonly Dictionary<string, Func<HttpListenerRequest, string, Tuple<int, string>>> Routes = new Dictionary<string, Func<HttpListenerRequest, string, Tuple<int, string>>>();
+        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        public readonly Dictionary<string, Func<string, Tuple<int, string>>> Routes = new Dictionary<string, Func<string, Tuple<int, string>>>();
         public readonly List<Tuple<string, string, string>> Requests = new List<Tuple<string, string, string>>();
         public readonly string Url;
 
         public TestServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
-            _listener.Prefixes.Add(Url + "/");
             _listener.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port;
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
         public void Serve(string path, string body, int status = 200)
         {
-            Routes[path] = (r, b) => Tuple.Create(status, body);
+            Routes[path] = b => Tuple.Create(status, body);
         }
 
         private void Serve()
         {
-            while (_listener.IsListening)
+            while (true)
             {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); } catch (Exception) { return; }
-                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-                lock (Requests) Requests.Add(Tuple.Create(context.Request.Url.AbsolutePath, body, context.Request.Headers["x-key"]));
-                Func<HttpListenerRequest, string, Tuple<int, string>> route;
-                var answer = Routes.TryGetValue(context.Request.Url.AbsolutePath, out route) ? route(context.Request, body) : Tuple.Create(404, "");
-                context.Response.StatusCode = answer.Item1;
-                context.Response.AddHeader("x-id", "test-session");
-                byte[] bytes = Encoding.UTF8.GetBytes(answer.Item2);
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
+                TcpClient client;
+                try { client = _listener.AcceptTcpClient(); } catch (Exception) { return; }
+                new Thread(() => Answer(client)) { IsBackground = true }.Start();
             }
+        }
+
+        /// <summary>Answers one request on its own connection, then closes it.</summary>
+        private void Answer(TcpClient client)
+        {
+            try
+            {
+                using (client)
+                using (NetworkStream stream = client.GetStream())
+                {
+                    string path = ReadLine(stream).Split(' ')[1].Split('?')[0];
+                    var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                    for (string line = ReadLine(stream); line != ""; line = ReadLine(stream))
+                        headers[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1).Trim();
+                    string value;
+                    if (headers.TryGetValue("Expect", out value)) Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
+                    var body = new byte[headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0];
+                    for (int read = 0; read < body.Length; ) read += Math.Max(1, stream.Read(body, read, body.Length - read));
+                    string text = Encoding.UTF8.GetString(body);
+                    lock (Requests) Requests.Add(Tuple.Create(path, text, headers.TryGetValue("x-key", out value) ? value : null));
+                    Func<string, Tuple<int, string>> route;
+                    var answer = Routes.TryGetValue(path, out route) ? route(text) : Tuple.Create(404, "");
+                    byte[] bytes = Encoding.UTF8.GetBytes(answer.Item2);
+                    Write(stream, "HTTP/1.1 " + answer.Item1 + " Answer\r\nContent-Length: " + bytes.Length + "\r\nx-id: test-session\r\nConnection: close\r\n\r\n");
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private static string ReadLine(Stream stream)
+        {
+            var line = new StringBuilder();
+            for (int b = stream.ReadByte(); b != '\n'; b = stream.ReadByte())
+            {
+                if (b < 0) throw new IOException("connection closed");
+                if (b != '\r') line.Append((char)b);
+            }
+            return line.ToString();
+        }
+
+        private static void Write(Stream stream, string text)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
+            stream.Write(bytes, 0, bytes.Length);
         }
 
         public void Dispose()
         {
-            _listener.Close();
+            _listener.Stop();
         }
 
         /// <summary>
