@@ -37,14 +37,12 @@ class Handler(SimpleHTTPRequestHandler):
             return self.answer(404, b"")
         with open(options.log, "a", encoding="utf-8") as log:
             log.write(json.dumps({"key": self.headers.get("x-key"), "body": json.loads(body)}) + "\n")
-        self.send_response(200)
-        self.send_header("x-id", "stub-%d" % os.getpid())
-        self.send_header("Content-Length", "2")
-        self.end_headers()
-        self.wfile.write(b"ok")
+        self.answer(200, b"ok", {"x-id": "stub-%d" % os.getpid()})
 
-    def answer(self, status, body):
+    def answer(self, status, body, headers={}):
         self.send_response(status)
+        for name, value in headers.items():
+            self.send_header(name, value)
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()
         self.wfile.write(body)

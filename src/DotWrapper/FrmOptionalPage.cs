@@ -68,7 +68,6 @@ namespace DotWrapper
             pnlOffer.Controls.Clear();
             offer.Dock = DockStyle.Fill;
             pnlOffer.Controls.Add(offer);
-            pnlOffer.Resize += offer.HandleChanges;
             offer.HandleChanges();
         }
     }

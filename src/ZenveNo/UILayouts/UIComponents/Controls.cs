@@ -6,17 +6,27 @@ namespace ZenveNo.UILayouts.UIComponents
 {
     public class PictureBoxEx : PictureBox
     {
-        public bool Rounded { get; set; }
+        private bool _rounded;
 
-        protected override void OnPaint(PaintEventArgs pe)
+        public bool Rounded
         {
-            if (Rounded)
-            {
-                var path = new GraphicsPath();
-                path.AddEllipse(ClientRectangle);
-                Region = new Region(path);
-            }
-            base.OnPaint(pe);
+            get { return _rounded; }
+            set { _rounded = value; ApplyShape(); }
+        }
+
+        /// <summary>The round shape follows the size; setting it while painting would repaint again.</summary>
+        protected override void OnSizeChanged(System.EventArgs e)
+        {
+            ApplyShape();
+            base.OnSizeChanged(e);
+        }
+
+        private void ApplyShape()
+        {
+            if (!_rounded) return;
+            var path = new GraphicsPath();
+            path.AddEllipse(ClientRectangle);
+            Region = new Region(path);
         }
     }
 
