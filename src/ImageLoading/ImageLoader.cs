@@ -128,8 +128,10 @@ namespace ImageLoading
                 {
                     // The cast holds because only http and https addresses reach this point. If
                     // the request or the decoding fails, the callback is never called.
-                    var response = (HttpWebResponse)((HttpWebRequest)asyncResult.AsyncState).EndGetResponse(asyncResult);
-                    Result = LoadImageFromStream(response.GetResponseStream(), Source);
+                    using (var response = (HttpWebResponse)((HttpWebRequest)asyncResult.AsyncState).EndGetResponse(asyncResult))
+                    {
+                        Result = LoadImageFromStream(response.GetResponseStream(), Source);
+                    }
                     if (Callback != null) Callback(Result);
                 }
                 catch (Exception)
