@@ -74,6 +74,19 @@ namespace Setup.Tests
         }
 
         [Fact]
+        public void PageDotsAreDrawnAtTheControlsCurrentSize()
+        {
+            var dots = new ZenveNo.UILayouts.UIComponents.SimplePageIndicator();
+            dots.CreateControl();
+            dots.Size = new System.Drawing.Size(244, 64);
+            dots.SetCount(3, 2, System.Drawing.Color.Red, System.Drawing.Color.Blue);
+            var image = new System.Drawing.Bitmap(244, 64);
+            dots.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, 244, 64));
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), image.GetPixel(61, 32).ToArgb());
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), image.GetPixel(183, 32).ToArgb());
+        }
+
+        [Fact]
         public void AConfigurationMissingAMandatoryEntryOpensOnTheConfigurationErrorPage()
         {
             TestServer.UseConfig("", ZenveNo.Professional.Configuration.ConfigConstsPro.URL_ANALYTICS);

@@ -60,8 +60,8 @@ namespace ZenveNo
             {
                 ZenveNoManager.GetManager().FinalizeInstaller(false);
                 string filename = ConfigParser.GetConfig().GetStringValue("Filename", "");
-                string filePath = Path.Combine(KnownFolders.GetPath(KnownFolder.Downloads), filename);
-                string arguments = "/select," + "\"" + filePath + ".exe" + "\"";
+                string filePath = Path.Combine(KnownFolders.GetPath(KnownFolder.Downloads), filename + ".exe");
+                string arguments = "/select," + "\"" + filePath + "\"";
                 try
                 {
                     if (File.Exists(filePath))

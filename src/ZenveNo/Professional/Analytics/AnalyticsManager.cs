@@ -157,9 +157,12 @@ namespace ZenveNo.Professional.Analytics
             while (true)
             {
                 bool hasPendingrequests = false;
-                foreach (AnalyticsClient client in clients)
+                lock (baseParams)
                 {
-                    hasPendingrequests |= client.DlTime() < 15000;
+                    foreach (AnalyticsClient client in clients)
+                    {
+                        hasPendingrequests |= client.DlTime() < 15000;
+                    }
                 }
                 if (!hasPendingrequests)
                 {

@@ -1,8 +1,8 @@
 /*
  * Draws a row of evenly spaced filled circles, one per page, with the selected page in its own
  * colour. SetCount stores the colours, count and index. The Paint handler lays out the dots and
- * draws each one through DrawPoint, using a Graphics object created once in the constructor with
- * anti-aliasing on. Nothing is drawn until SetCount supplies a positive count.
+ * draws each one through DrawPoint, on the paint event's Graphics with anti-aliasing on. Nothing is
+ * drawn until SetCount supplies a positive count.
  */
 using System.ComponentModel;
 using System.Drawing;
@@ -13,7 +13,7 @@ namespace ZenveNo.UILayouts.UIComponents
 {
     public class SimplePageIndicator : UserControl
     {
-        private readonly Graphics _graphics;
+        private Graphics _graphics;
         private Pen _checkedPen;
         private Pen _uncheckedPen;
         private Brush _checkedBrush;
@@ -24,8 +24,6 @@ namespace ZenveNo.UILayouts.UIComponents
         public SimplePageIndicator()
         {
             InitializeComponent();
-            _graphics = CreateGraphics();
-            _graphics.SmoothingMode = SmoothingMode.AntiAlias;
             _pageCount = 0;
         }
 
@@ -36,12 +34,21 @@ namespace ZenveNo.UILayouts.UIComponents
         /// </summary>
         public void SetCount(int pageCount, int checkedPageIndex, System.Drawing.Color checkedColor, System.Drawing.Color uncheckedColor)
         {
+            DisposeColours();
             _checkedPen = new System.Drawing.Pen(checkedColor);
             _uncheckedPen = new System.Drawing.Pen(uncheckedColor);
             _checkedBrush = new System.Drawing.SolidBrush(checkedColor);
             _uncheckedBrush = new System.Drawing.SolidBrush(uncheckedColor);
             _pageCount = pageCount;
             _checkedPage = checkedPageIndex;
+        }
+
+        private void DisposeColours()
+        {
+            _checkedPen?.Dispose();
+            _uncheckedPen?.Dispose();
+            _checkedBrush?.Dispose();
+            _uncheckedBrush?.Dispose();
         }
 
         private void DrawChecked(float x, float y, float r)
@@ -65,6 +72,9 @@ namespace ZenveNo.UILayouts.UIComponents
         {
             if (_pageCount <= 0)
                 return;
+
+            _graphics = e.Graphics;
+            _graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
             // These are integer divisions. For the default 122x32 size with three pages, radius is
             // 4, y is 16 and gap is 30, so the dots sit at x 30, 60 and 90 with equal space at
@@ -105,6 +115,8 @@ namespace ZenveNo.UILayouts.UIComponents
             {
                 components.Dispose();
             }
+            if (disposing)
+                DisposeColours();
             base.Dispose(disposing);
         }
 

@@ -32,7 +32,7 @@ namespace ZenveNo.UILayouts.ControlLayout.Templates
 			ProductLayoutUtils.MoveOptionalBadge( this.Parent, pbpProductImage4 );
 			ProductLayoutUtils.SetFontSize( this.Parent, this.Width, rtfProductTitle, rtfProductText );
 			ProductLayoutUtils.MoveDisclaimer( this.Parent, this.txDisclaimer );
-			this.rtfProductText.Height = this.txDisclaimer.Location.Y;
+			this.rtfProductText.Height = this.txDisclaimer.Location.Y - this.rtfProductText.Top;
 		}
 
 		public override void HandleChanges( object sender, EventArgs e )

@@ -57,7 +57,7 @@ namespace ZenveNo.UILayouts.ControlLayout.Templates
             ProductLayoutUtils.ResizeBackground(Parent, PanelBkg, DisclaimerLabel);
             ProductLayoutUtils.MoveOptionalBadge(Parent, Badge6PictureBox);
             ProductLayoutUtils.MoveDisclaimer(Parent, DisclaimerLabel);
-            TitleLabel.Height = DisclaimerLabel.Location.Y;
+            TitleLabel.Height = DisclaimerLabel.Location.Y - TitleLabel.Top;
             TitleLabel.Width = Parent.Width / 2;
         }
 
