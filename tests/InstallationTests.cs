@@ -87,8 +87,6 @@ namespace Setup.Tests
             manager.Install();
             Assert.Equal(State.Error, manager.Packages["Main"].InstallationState);
             Assert.Equal(ProgressEventArgs.ERROR, progress.Last());
-            var page = new ZenveNo.FrmProgressPage();
-            Assert.Same(page, page.Controls.Find("btRetryInstall", true).Single().Parent);
             server.Serve("/main.sh", "#!/bin/sh\nexit 0\n");
             manager.Install();
             Assert.Equal(State.RunEnd, manager.Packages["Main"].InstallationState);

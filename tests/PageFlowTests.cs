@@ -35,7 +35,9 @@ namespace Setup.Tests
             Assert.IsType<ZenveNo.FrmLoadingPage>(binder.GetFormPage(FormPageManager.FORMSPLASH_NAME, null));
             Assert.IsType<ZenveNo.FrmWelcomePage>(binder.GetFormPage(FormPageManager.FORMWELCOME_NAME, null));
             Assert.IsType<DotWrapper.FrmOptionalPage>(binder.GetFormPage(FormPageManager.FORMOPTIONAL_NAME, null));
-            Assert.IsType<ZenveNo.FrmProgressPage>(binder.GetFormPage(FormPageManager.FORMPROGRESS_NAME, null));
+            Form progress = binder.GetFormPage(FormPageManager.FORMPROGRESS_NAME, null);
+            Assert.IsType<ZenveNo.FrmProgressPage>(progress);
+            Assert.Same(progress, progress.Controls.Find("btRetryInstall", true).Single().Parent);
             Assert.IsType<ZenveNo.FrmFinishPage>(binder.GetFormPage(FormPageManager.FORMFINISH_NAME, null));
             Assert.IsType<ZenveNo.FrmDownloadErrorPage>(binder.GetFormPage(FormPageManager.FORMDOWNLOADERROR_NAME, null));
             Assert.IsType<ZenveNo.FrmConfigurationErrorPage>(binder.GetFormPage(FormPageManager.FORMCONFIGURATIONERROR_NAME, null));
