@@ -12,8 +12,8 @@ using ZenveNo.Installation.Configuration;
 namespace Setup.Tests
 {
     /// <summary>
-    /// A small HTTP server on 127.0.0.1 for the tests (plain sockets: one request a connection): it answers each path from a table and keeps
-    /// every request it got.
+    /// A small HTTP server on 127.0.0.1 for the tests (plain sockets: one request a connection): it
+    /// answers each path from a table and keeps every request it got.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
@@ -59,7 +59,8 @@ namespace Setup.Tests
                     string value;
                     if (headers.TryGetValue("Expect", out value)) Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
                     var body = new byte[headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0];
-                    for (int read = 0; read < body.Length; ) read += Math.Max(1, stream.Read(body, read, body.Length - read));
+                    for (int read = 0, count; read < body.Length; read += count)
+                        if ((count = stream.Read(body, read, body.Length - read)) == 0) throw new IOException("connection closed");
                     string text = Encoding.UTF8.GetString(body);
                     lock (Requests) Requests.Add(Tuple.Create(path, text, headers.TryGetValue("x-key", out value) ? value : null));
                     Func<string, Tuple<int, string>> route;
