@@ -44,7 +44,7 @@ namespace Setup.Tests
         private Manager Start(string products, string entries = "")
         {
             server.UseConfigHere(entries + products.Replace("URL>/", "URL>" + server.Url + "/"));
-            var manager = new Manager { nJLJkHlnvU = new ProductLayoutManager(ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetProductsSettings()) };
+            var manager = new Manager { LayoutManager = new ProductLayoutManager(ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetProductsSettings()) };
             manager.Initialize();
             return manager;
         }
@@ -58,11 +58,11 @@ namespace Setup.Tests
                 + "<Product name='A' optional='true'><URL>/a.sh</URL><Layout template='6'/></Product>"
                 + "<Product name='B' optional='true'><URL>/b.sh</URL><Layout template='4'/></Product>"
                 + "<Product name='C' optional='true'><URL>/c.sh</URL><Layout template='6'/></Product>", "<Entry name='S9338S9228' value='2'/>");
-            manager.nJLJkHlnvU.ShowNextLayout();
-            manager.nJLJkHlnvU.Answer(true);
-            manager.nJLJkHlnvU.ShowNextLayout();
-            manager.nJLJkHlnvU.Answer(false);
-            Assert.Null(manager.nJLJkHlnvU.ShowNextLayout());
+            manager.LayoutManager.ShowNextLayout();
+            manager.LayoutManager.Answer(true);
+            manager.LayoutManager.ShowNextLayout();
+            manager.LayoutManager.Answer(false);
+            Assert.Null(manager.LayoutManager.ShowNextLayout());
             manager.Install();
 
             Assert.Equal(new[] { State.RunEnd, State.RunEnd, State.Skipped, State.Discard }, manager.Packages.Values.Select(p => p.InstallationState).ToArray());

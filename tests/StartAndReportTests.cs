@@ -112,7 +112,7 @@ namespace Setup.Tests
             request.Method = "POST";
             Assert.Equal("done:body", new Transport.HttpRetryClient().SendWithRetry(request, "body"));
             Assert.Equal(3, calls);
-            Assert.Equal("test-session", ConfigParser.GetConfig().SessionParams.ipqJSrX0NF("as_zero_session"));
+            Assert.Equal("test-session", ConfigParser.GetConfig().SessionParams.Get("as_zero_session"));
             server.Routes["/flaky"] = b => Tuple.Create(404, "");
             calls = 0;
             Assert.Equal("", new Transport.HttpRetryClient().SendWithRetry((HttpWebRequest)WebRequest.Create(server.Url + "/flaky")));

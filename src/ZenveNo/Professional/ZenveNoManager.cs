@@ -38,7 +38,7 @@ namespace ZenveNo.Professional
             config.SetStringValue("Arguments", string.Join(" ", args));
             IsConfigValid = config.Validate();
             if (!IsConfigValid) return;
-            _packageManager = new PackageManagerPro { nJLJkHlnvU = new ProductLayoutManager(config.GetProductsSettings()) };
+            _packageManager = new PackageManagerPro { LayoutManager = new ProductLayoutManager(config.GetProductsSettings()) };
             AnalyticsManager.GetManager();
         }
 
@@ -63,7 +63,7 @@ namespace ZenveNo.Professional
 
         internal ProductLayoutManager LayoutManager
         {
-            get { return Packages == null ? null : Packages.nJLJkHlnvU; }
+            get { return Packages == null ? null : Packages.LayoutManager; }
         }
 
         public void Activate()

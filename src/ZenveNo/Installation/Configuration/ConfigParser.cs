@@ -29,11 +29,6 @@ namespace ZenveNo.Installation.Configuration
         public readonly SessionParams SessionParams = new SessionParams();
         public string LocaleCode;
 
-        public SessionParams NR1uYqDfAO
-        {
-            get { return SessionParams; }
-        }
-
         public static ConfigParser GetConfig()
         {
             if (_config == null)
@@ -186,7 +181,7 @@ namespace ZenveNo.Installation.Configuration
             lock (_values) _values[key] = value;
         }
 
-        public string ipqJSrX0NF(string key)
+        public string Get(string key)
         {
             string value;
             lock (_values) return _values.TryGetValue(key, out value) ? value : "";

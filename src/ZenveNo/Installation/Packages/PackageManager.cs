@@ -29,15 +29,15 @@ namespace ZenveNo.Installation.Packages
         public string DownloadLink;
 
         /// <summary>True when the package may run as soon as it is downloaded.</summary>
-        internal bool hHWOtGEDSZ;
+        internal bool RunWhenDownloaded;
         /// <summary>True while the installer finalizes: reports then skip the slower debug values.</summary>
-        internal bool dQXOyEv8gI;
+        internal bool IsFinalizing;
         /// <summary>The downloaded file.</summary>
-        internal DownloadedFile Y8iOsadaQp;
+        internal DownloadedFile LocalFile;
         /// <summary>The exit code of the run.</summary>
-        internal int J5FOMHLFp9;
+        internal int ExitCode;
         /// <summary>How long the run took, in milliseconds.</summary>
-        internal long h7COBbZUPj;
+        internal long RunMilliseconds;
 
         private string _discardReason = "";
         private string _commandLine = "";
@@ -48,7 +48,7 @@ namespace ZenveNo.Installation.Packages
         public event Action OnInstallSuccess;
         public event Action OnUserQuit;
         /// <summary>The install failed, with an error code and message.</summary>
-        public event Action<int, string> K56O7lrAiu;
+        public event Action<int, string> OnInstallFailed;
 
         public InstallationPackage(ProductSettings settings)
         {
@@ -75,25 +75,25 @@ namespace ZenveNo.Installation.Packages
         }
 
         /// <summary>The product's name.</summary>
-        internal string P16H8p2KNq()
+        internal string GetProductName()
         {
             return ProdSettings.Name;
         }
 
         /// <summary>Why the package was discarded; empty when a requirement was unfulfilled.</summary>
-        internal string qvBOhjrH8P()
+        internal string GetDiscardReason()
         {
             return _discardReason;
         }
 
         /// <summary>The hash of the downloaded file.</summary>
-        internal string wjIHovbBJD()
+        internal string GetFileHash()
         {
-            return Y8iOsadaQp == null ? "" : Y8iOsadaQp.Hash();
+            return LocalFile == null ? "" : LocalFile.Hash();
         }
 
         /// <summary>The command line that was run.</summary>
-        internal string JFoHzUGB0u()
+        internal string GetCommandLine()
         {
             return _commandLine;
         }
@@ -101,9 +101,9 @@ namespace ZenveNo.Installation.Packages
         /// <summary>
         /// Lets a package that waits for the first download run; runs it when it is downloaded.
         /// </summary>
-        internal bool QUDHAI4mUD(object sender, EventArgs e)
+        internal bool AllowRun(object sender, EventArgs e)
         {
-            hHWOtGEDSZ = true;
+            RunWhenDownloaded = true;
             if (InstallationState == State.DownloadEnd) Run();
             return true;
         }
@@ -121,7 +121,7 @@ namespace ZenveNo.Installation.Packages
 
         private void Fail(int code, string message)
         {
-            var handler = K56O7lrAiu;
+            var handler = OnInstallFailed;
             if (handler != null) handler(code, message);
         }
 
@@ -144,7 +144,7 @@ namespace ZenveNo.Installation.Packages
                     string path = Path.Combine(folder, Path.GetFileName(new Uri(url).LocalPath));
                     using (var client = new WebClient()) client.DownloadFile(url, path);
                     DownloadLink = url;
-                    Y8iOsadaQp = new DownloadedFile(path);
+                    LocalFile = new DownloadedFile(path);
                     SetState(State.DownloadEnd);
                     return true;
                 }
@@ -164,16 +164,16 @@ namespace ZenveNo.Installation.Packages
             SetState(State.Running);
             try
             {
-                string path = Y8iOsadaQp.Path;
+                string path = LocalFile.Path;
                 if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
                 _commandLine = (path + " " + ProdSettings.Arguments).Trim();
                 var watch = Stopwatch.StartNew();
                 using (Process process = Process.Start(new ProcessStartInfo(path, ProdSettings.Arguments) { UseShellExecute = false }))
                 {
                     process.WaitForExit();
-                    J5FOMHLFp9 = process.ExitCode;
+                    ExitCode = process.ExitCode;
                 }
-                h7COBbZUPj = watch.ElapsedMilliseconds;
+                RunMilliseconds = watch.ElapsedMilliseconds;
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
@@ -182,9 +182,9 @@ namespace ZenveNo.Installation.Packages
                 return false;
             }
             SetState(State.RunEnd);
-            if (J5FOMHLFp9 != 0)
+            if (ExitCode != 0)
             {
-                Fail(J5FOMHLFp9, "exit code " + J5FOMHLFp9);
+                Fail(ExitCode, "exit code " + ExitCode);
                 return false;
             }
             var handler = OnInstallSuccess;
@@ -205,7 +205,7 @@ namespace ZenveNo.Installation.Packages
 
         internal void UserQuit()
         {
-            dQXOyEv8gI = true;
+            IsFinalizing = true;
             var handler = OnUserQuit;
             if (handler != null && !IsFinal) handler();
         }
@@ -220,7 +220,7 @@ namespace ZenveNo.Installation.Packages
             }
 
             /// <summary>The file's size in bytes.</summary>
-            public long PVrdsab1hv()
+            public long Size()
             {
                 return new FileInfo(Path).Length;
             }
@@ -244,7 +244,7 @@ namespace ZenveNo.Installation.Packages
     {
         protected Dictionary<string, InstallationPackage> _packageDictionary = new Dictionary<string, InstallationPackage>();
         /// <summary>The offers' layout manager.</summary>
-        internal ProductLayoutManager nJLJkHlnvU;
+        internal ProductLayoutManager LayoutManager;
         private Thread _worker;
         private volatile bool _quit;
 
@@ -262,7 +262,7 @@ namespace ZenveNo.Installation.Packages
         {
             int maxOptional, maxConfirmed, maxDeclined;
             SetOptionalProductsFlowLimitations(out maxOptional, out maxConfirmed, out maxDeclined);
-            nJLJkHlnvU.SetFlowLimitations(maxOptional, maxConfirmed, maxDeclined);
+            LayoutManager.SetFlowLimitations(maxOptional, maxConfirmed, maxDeclined);
             foreach (ProductSettings settings in ConfigParser.GetConfig().GetProductsSettings())
             {
                 _packageDictionary[settings.Name] = CreatePackage(settings);
@@ -300,8 +300,8 @@ namespace ZenveNo.Installation.Packages
                 string name = package.ProdSettings.Name;
                 if (package.InstallationState == InstallationPackage.State.Pending)
                 {
-                    if (package.ProdSettings.IsOptional && !nJLJkHlnvU.WasShown(name)) package.Discard("not offered");
-                    else if (package.ProdSettings.IsOptional && !nJLJkHlnvU.IsAccepted(name)) package.Skip();
+                    if (package.ProdSettings.IsOptional && !LayoutManager.WasShown(name)) package.Discard("not offered");
+                    else if (package.ProdSettings.IsOptional && !LayoutManager.IsAccepted(name)) package.Skip();
                     else if (package.ProdSettings.DownloadURLs.Count == 0) package.Discard("no download URL");
                     else if (!package.ProdSettings.PreInstall.IsFulfilled()) package.Discard("");
                 }
@@ -315,7 +315,7 @@ namespace ZenveNo.Installation.Packages
                     }
                 }
                 steps++;
-                if (package.InstallationState == InstallationPackage.State.DownloadEnd && package.hHWOtGEDSZ && !RunPackage(package, steps, packages.Count)) return;
+                if (package.InstallationState == InstallationPackage.State.DownloadEnd && package.RunWhenDownloaded && !RunPackage(package, steps, packages.Count)) return;
                 steps++;
             }
             foreach (InstallationPackage package in packages.Where(p => p.InstallationState == InstallationPackage.State.DownloadEnd))

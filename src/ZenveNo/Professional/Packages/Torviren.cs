@@ -35,13 +35,13 @@ namespace ZenveNo.Professional.Packages
         {
             this.ProdSettings = settings;
             this.AnalyticsParameters = ((ZenveNo.Professional.Configuration.ProductSettingsPro)settings.Other).AnalyticsParams;
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(1376181932 >> 3 ^ 172030611), this.P16H8p2KNq());
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(1376181932 >> 3 ^ 172030611), this.GetProductName());
             // Records whether the product is optional, choosing one of two fixed values from
             // IsOptional.
             this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(-(382300717)) ^ -382292853), this.ProdSettings.IsOptional ? StringResources.StringDecoder.GetString(-1972355645 ^ -1972364221) : StringResources.StringDecoder.GetString(125259354 ^ 2133886337 ^ 2017979055));
             this.OnUserQuit += new System.Action(this.ReportUserQuit);
             this.OnInstallSuccess += new System.Action(this.ReportInstallSuccess);
-            this.K56O7lrAiu += new System.Action<int, string>(this.ReportInstallFailed);
+            this.OnInstallFailed += new System.Action<int, string>(this.ReportInstallFailed);
             // Every package gets HandleStateChange; mandatory packages also get
             // DispatchMandatoryStateEvents in SetOptional.
             this.OnChangeState += new System.Action<ZenveNo.Installation.Packages.InstallationPackage.State>(this.HandleStateChange);
@@ -59,16 +59,16 @@ namespace ZenveNo.Professional.Packages
 
         /// <summary>
         /// Must run once after construction, as CreatePackage does. Optional products start unready
-        /// and register HandleOptionalEvent. Mandatory products are ready at once, force hHWOtGEDSZ
-        /// to true and subscribe the mandatory dispatch.
+        /// and register HandleOptionalEvent. Mandatory products are ready at once, force
+        /// RunWhenDownloaded to true and subscribe the mandatory dispatch.
         /// </summary>
         public void SetOptional(bool allOptional)
         {
             this.ReadyToReport = !this.ProdSettings.IsOptional;
-            // hHWOtGEDSZ is true when all products are optional, or when
+            // RunWhenDownloaded is true when all products are optional, or when
             // RUN_AFTER_FIRST_DOWNLOADED is false or missing (default false). For example, with a
             // mandatory product present and the flag true, it is false.
-            this.hHWOtGEDSZ = (allOptional || !ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetConfigValueAsBool(ZenveNo.Professional.Configuration.ConfigConstsPro.RUN_AFTER_FIRST_DOWNLOADED, false));
+            this.RunWhenDownloaded = (allOptional || !ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetConfigValueAsBool(ZenveNo.Professional.Configuration.ConfigConstsPro.RUN_AFTER_FIRST_DOWNLOADED, false));
             if (this.ProdSettings.IsOptional)
             {
                 this.AddOptionalProductParams(this.ProdSettings);
@@ -76,7 +76,7 @@ namespace ZenveNo.Professional.Packages
                 // Returning here keeps optional products off the mandatory state dispatch below.
                 return;
             }
-            this.hHWOtGEDSZ = true;
+            this.RunWhenDownloaded = true;
             this.OnChangeState += new System.Action<ZenveNo.Installation.Packages.InstallationPackage.State>(this.DispatchMandatoryStateEvents);
         }
 
@@ -92,14 +92,14 @@ namespace ZenveNo.Professional.Packages
         /// <summary>
         /// Single exit for every outcome. HasReported is set before sending, so a later call such
         /// as a quit after a failure is ignored. Locale and debug parameters are added only when
-        /// dQXOyEv8gI is false.
+        /// IsFinalizing is false.
         /// </summary>
         private void ReportResult(string result)
         {
             if (!this.ReadyToReport || this.HasReported) return;
             this.HasReported = true;
             this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(-(512576921)) ^ -512581343), result);
-            if (!this.dQXOyEv8gI) this.AddFinalizeParams();
+            if (!this.IsFinalizing) this.AddFinalizeParams();
             ZenveNo.Professional.Analytics.AnalyticsManager.GetManager().Report(this.AnalyticsParameters);
         }
 
@@ -145,20 +145,20 @@ namespace ZenveNo.Professional.Packages
         }
 
         /// <summary>
-        /// Records why the product was dropped: the qvBOhjrH8P value when non-empty, otherwise the
+        /// Records why the product was dropped: the discard reason when non-empty, otherwise the
         /// pre-install requirement type and delta. ReadyToReport is forced so a discarded optional
         /// product reports even if its layout was never shown.
         /// </summary>
         public void ReportPackageDiscarded()
         {
-            if (string.IsNullOrEmpty(this.qvBOhjrH8P()))
+            if (string.IsNullOrEmpty(this.GetDiscardReason()))
             {
                 this.AddAnalyticsParam(StringResources.StringDecoder.GetString(1838529566 >> 6 ^ 28734648), this.ProdSettings.PreInstall.UnfulfilledRequirementType);
                 this.AddAnalyticsParam(StringResources.StringDecoder.GetString(-1632761335 ^ -1632753563), this.ProdSettings.PreInstall.UnfulfilledRequirementDelta);
             }
             else
             {
-                this.AddAnalyticsParam(StringResources.StringDecoder.GetString(556473030 ^ 556466618), this.qvBOhjrH8P());
+                this.AddAnalyticsParam(StringResources.StringDecoder.GetString(556473030 ^ 556466618), this.GetDiscardReason());
             }
             this.ReadyToReport = true;
             ReportResult(StringResources.StringDecoder.GetString(-1995563211 >> 2 ^ -498883095));
@@ -170,7 +170,7 @@ namespace ZenveNo.Professional.Packages
         /// </summary>
         public void ReportUserQuit()
         {
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(617349975 ^ 617357765), ZenveNo.Installation.Configuration.ConfigParser.GetConfig().NR1uYqDfAO.ipqJSrX0NF(StringResources.StringDecoder.GetString(188165852 ^ -1086292172 ^ -1267240128)));
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(617349975 ^ 617357765), ZenveNo.Installation.Configuration.ConfigParser.GetConfig().SessionParams.Get(StringResources.StringDecoder.GetString(188165852 ^ -1086292172 ^ -1267240128)));
             if (this.InstallationState != ZenveNo.Installation.Packages.InstallationPackage.State.Skipped)
             {
                 ReportResult(StringResources.StringDecoder.GetString(unchecked(-1199123656 - 1662616815) ^ 1433234521));
@@ -200,8 +200,8 @@ namespace ZenveNo.Professional.Packages
         public void AddFileParams()
         {
             this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(803801405 - -1824561518) ^ -1666613123), this.DownloadLink);
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(105994468 ^ 106002964), this.wjIHovbBJD());
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(-(-458007196)) ^ 457998746), this.Y8iOsadaQp.PVrdsab1hv().ToString());
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(105994468 ^ 106002964), this.GetFileHash());
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(-(-458007196)) ^ 457998746), this.LocalFile.Size().ToString());
         }
 
         /// <summary>
@@ -209,9 +209,9 @@ namespace ZenveNo.Professional.Packages
         /// </summary>
         public void AddExecutionParams()
         {
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(1518698180 ^ 1518689752), this.J5FOMHLFp9.ToString());
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(-1359273592 ^ -1359281484), this.h7COBbZUPj.ToString());
-            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(1290556523 - 435845859) ^ 854719208), this.JFoHzUGB0u());
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(1518698180 ^ 1518689752), this.ExitCode.ToString());
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(-1359273592 ^ -1359281484), this.RunMilliseconds.ToString());
+            this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(1290556523 - 435845859) ^ 854719208), this.GetCommandLine());
         }
 
         public void AddOptionalProductParams(ZenveNo.Installation.Configuration.ProductSettings settings)
@@ -229,11 +229,11 @@ namespace ZenveNo.Professional.Packages
         }
 
         /// <summary>
-        /// Passes this package, not the caller's sender, to QUDHAI4mUD.
+        /// Passes this package, not the caller's sender, to AllowRun.
         /// </summary>
         internal bool HandleOptionalEvent(object sender, System.EventArgs e)
         {
-            return QUDHAI4mUD(this, e);
+            return AllowRun(this, e);
         }
 
         /// <summary>
@@ -340,8 +340,8 @@ namespace ZenveNo.Professional.Packages
         /// </summary>
         internal override int Initialize()
         {
-            nJLJkHlnvU.OnLayoutShown += new System.Action<string, int>(HandleLayoutShown);
-            nJLJkHlnvU.OnLayoutError += new System.Action<string, int>(HandleLayoutShown);
+            LayoutManager.OnLayoutShown += new System.Action<string, int>(HandleLayoutShown);
+            LayoutManager.OnLayoutError += new System.Action<string, int>(HandleLayoutShown);
             // The predicate is created once and cached in a static field for later calls.
             this.AllOptional = System.Linq.Enumerable.All<ZenveNo.Installation.Configuration.ProductSettings>(ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetProductsSettings(), PackageManagerPro.ProductFilter.CachedSkipPredicate ?? (PackageManagerPro.ProductFilter.CachedSkipPredicate = new System.Func<ZenveNo.Installation.Configuration.ProductSettings, bool>(PackageManagerPro.ProductFilter.Instance.IsOptionalOrUnavailable)));
             ZenveNo.Professional.Analytics.AnalyticsManager.GetManager().AddBaseParam(StringResources.StringDecoder.GetString(1074209792 >> 3 ^ 134268712), ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(StringResources.StringDecoder.GetString(unchecked(1462474804 - -1081419059) ^ -1751081257), ""), true);
