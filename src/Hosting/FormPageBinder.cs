@@ -23,32 +23,32 @@ namespace Hosting
 
         public System.Windows.Forms.Form GetFormPage(string name, ZenveNo.Installation.WinForm.FrmParent parent)
         {
-            if (name == StringResources.StringDecoder.tcw3MwkQ4v(0))
+            if (name == FormPageManager.FORMSPLASH_NAME)
             {
                 form = new FrmLoadingPage();
             }
-            else if (name == StringResources.StringDecoder.tcw3MwkQ4v(24))
+            else if (name == FormPageManager.FORMWELCOME_NAME)
             {
                 form = new FrmWelcomePage();
             }
-            else if (name == StringResources.StringDecoder.tcw3MwkQ4v(50))
+            else if (name == FormPageManager.FORMOPTIONAL_NAME)
             {
                 form = new DotWrapper.FrmOptionalPage();
                 optionalPage = (DotWrapper.FrmOptionalPage)form;
             }
-            else if (name == StringResources.StringDecoder.tcw3MwkQ4v(78))
+            else if (name == FormPageManager.FORMPROGRESS_NAME)
             {
                 form = new FrmProgressPage();
             }
-            else if (name == StringResources.StringDecoder.tcw3MwkQ4v(106))
+            else if (name == FormPageManager.FORMFINISH_NAME)
             {
                 form = new FrmFinishPage();
             }
-            else if (name == StringResources.StringDecoder.tcw3MwkQ4v(130))
+            else if (name == FormPageManager.FORMDOWNLOADERROR_NAME)
             {
                 form = new FrmDownloadErrorPage();
             }
-            else if (name == StringResources.StringDecoder.tcw3MwkQ4v(168))
+            else if (name == FormPageManager.FORMCONFIGURATIONERROR_NAME)
             {
                 form = new FrmConfigurationErrorPage();
             }
@@ -66,7 +66,7 @@ namespace Hosting
         public static bool ScheduleFormLoad(object sender, EventArgs args)
         {
             Launching.Launcher.mainForm.PerformSafely(() =>
-                    FormPageManager.GetManager().LoadFormName(StringResources.StringDecoder.tcw3MwkQ4v(130)));
+                    FormPageManager.GetManager().LoadFormName(FormPageManager.FORMDOWNLOADERROR_NAME));
             return true;
         }
     }

@@ -62,7 +62,7 @@ namespace ZenveNo
         public static void HandleProgressUpdate(ProgressEventArgs progressEventArgs)
         {
             // Check whether all installation steps have completed.
-            if (progressEventArgs.state == 4)
+            if (progressEventArgs.state == ProgressEventArgs.FINISHED)
             {
                 FormPageManager.GetManager().LoadFormName(FormPageManager.FORMFINISH_NAME);
             }
