@@ -54,7 +54,7 @@ namespace HttpDownloads
                     HttpWebResponse response;
 
                     // The body is written only for one specific method and only when non-empty.
-                    if (!string.IsNullOrEmpty(body) && request.Method == PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1044499835 ^ -1044500805))
+                    if (!string.IsNullOrEmpty(body) && request.Method == PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1044499835 ^ -1044500805))
                     {
                         using (StreamWriter writer = new StreamWriter(clone.GetRequestStream()))
                         {
@@ -70,7 +70,7 @@ namespace HttpDownloads
                     {
                         // Captured on every successful response; after the loop it is recorded as
                         // an analytics base parameter.
-                        headerValue = response.GetResponseHeader(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(1846091461 - -948408513) ^ -1500466806));
+                        headerValue = response.GetResponseHeader(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(1846091461 - -948408513) ^ -1500466806));
                         using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                         {
                             responseText = reader.ReadToEnd();
@@ -105,7 +105,7 @@ namespace HttpDownloads
 
             if (!string.IsNullOrEmpty(headerValue))
             {
-                ZenveNo.Professional.Analytics.AnalyticsManager.GetManager().AddBaseParam(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(2115774896 ^ 2115778434), headerValue, true);
+                ZenveNo.Professional.Analytics.AnalyticsManager.GetManager().AddBaseParam(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(2115774896 ^ 2115778434), headerValue, true);
             }
 
             // Empty string when every attempt failed; callers cannot tell failure from an empty
@@ -131,7 +131,7 @@ namespace HttpDownloads
                 {
                     try
                     {
-                        clone.GetType().GetProperty(headerName.Replace(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1601379363 ^ -1601374137), "")).SetValue(clone, request.Headers[headerName], null);
+                        clone.GetType().GetProperty(headerName.Replace(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1601379363 ^ -1601374137), "")).SetValue(clone, request.Headers[headerName], null);
                     }
                     catch { }
                 }

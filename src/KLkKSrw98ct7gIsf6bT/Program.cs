@@ -43,153 +43,153 @@ namespace KLkKSrw98ct7gIsf6bT
         {
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1940876000 ^ 1940874262),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1905422861 ^ -1905425711)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1940876000 ^ 1940874262),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1905422861 ^ -1905425711)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1020454849 ^ -1020455147),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1187954244 ^ -1187950972)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1020454849 ^ -1020455147),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1187954244 ^ -1187950972)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(-315345667)) ^ 315343939),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-903326110 ^ -903325396)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(-315345667)) ^ 315343939),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-903326110 ^ -903325396)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-348913419 ^ -348909661),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-843159842 << 2 ^ 922326034)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-348913419 ^ -348909661),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-843159842 << 2 ^ 922326034)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1618450978 ^ -1618449748),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~-598282718 ^ 598285915)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1618450978 ^ -1618449748),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~-598282718 ^ 598285915)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(816804824 ^ 816806998),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1905422861 ^ -1905425573)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(816804824 ^ 816806998),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1905422861 ^ -1905425573)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(955889494 ^ 955889910),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(2109612481 ^ 2109615731)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(955889494 ^ 955889910),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(2109612481 ^ 2109615731)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1328551528 ^ -1328552414),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-843906173 ^ -843903915)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1328551528 ^ -1328552414),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-843906173 ^ -843903915)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(64120485 ^ 64121211),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~-1314348813 ^ 1314345214)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(64120485 ^ 64121211),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~-1314348813 ^ 1314345214)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1320009219 ^ 1320006137),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-429205319 ^ -429209423)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1320009219 ^ 1320006137),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-429205319 ^ -429209423)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-219537300 - 2142014851) ^ 1933411065),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1618450978 ^ -1618446862)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-219537300 - 2142014851) ^ 1933411065),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1618450978 ^ -1618446862)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-535161939 >> 6 ^ -8357766),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-71569719 >> 5 ^ -2240722)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-535161939 >> 6 ^ -8357766),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-71569719 >> 5 ^ -2240722)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(190969441 ^ -177595501 ^ -32768622),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(2109612481 ^ 2109616565)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(190969441 ^ -177595501 ^ -32768622),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(2109612481 ^ 2109616565)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(569710591 + 1420708696) ^ 1990423339),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~1202854176 ^ -1202850215)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(569710591 + 1420708696) ^ 1990423339),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~1202854176 ^ -1202850215)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(-1662119767)) ^ 1662123993),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(-920353766)) ^ 920349566)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(-1662119767)) ^ 1662123993),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(-920353766)) ^ 920349566)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(783816076 ^ 783811884),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(803452425 ^ 803448503)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(783816076 ^ 783811884),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(803452425 ^ 803448503)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1187954244 ^ -1187950214),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(-315345667)) ^ 315349981)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1187954244 ^ -1187950214),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(-315345667)) ^ 315349981)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(1155736048)) ^ -1155739914),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(1724500600)) ^ -1724504708)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(1155736048)) ^ -1155739914),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(1724500600)) ^ -1724504708)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1746557471 ^ -1746553571),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-128467329 ^ -128471183)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1746557471 ^ -1746553571),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-128467329 ^ -128471183)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1442700079 ^ -1442695737),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~-598282718 ^ 598278389)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1442700079 ^ -1442695737),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~-598282718 ^ 598278389)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(359887133 << 2 ^ 1439552836),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~-598282718 ^ 598278299)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(359887133 << 2 ^ 1439552836),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~-598282718 ^ 598278299)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~-1162738370 ^ 1162734479),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1189406113 ^ -1189410047)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~-1162738370 ^ 1162734479),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1189406113 ^ -1189410047)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-2133877572 ^ -2133881382),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~755799374 ^ -755794999)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-2133877572 ^ -2133881382),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~755799374 ^ -755794999)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(660649526 >> 3 ^ 82577222),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1426772083 >> 1 ^ 713390507)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(660649526 >> 3 ^ 82577222),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1426772083 >> 1 ^ 713390507)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(753365631 ^ 753361893),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1790898856 ^ 1790894852)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(753365631 ^ 753361893),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1790898856 ^ 1790894852)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(~-1262382825 ^ 1262387036),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(531286423 ^ 531290199)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(~-1262382825 ^ 1262387036),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(531286423 ^ 531290199)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1870904120 ^ 1870899952),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(1849658555 - -1441250349) ^ -1004054216)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1870904120 ^ 1870899952),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(1849658555 - -1441250349) ^ -1004054216)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1532777209 ^ 1532773153),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(531286423 ^ 531290213)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1532777209 ^ 1532773153),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(531286423 ^ 531290213)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(688836424 ^ -131446340 ^ -786131186),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-89443539 ^ -89448129)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(688836424 ^ -131446340 ^ -786131186),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-89443539 ^ -89448129)
             },
             new DotWrapper.Utils.LanguageViewModel()
             {
-                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(753365631 ^ 753360997),
-                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(1046329210 - -1615926944) ^ -1632707528)
+                Text = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(753365631 ^ 753360997),
+                Value = PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(1046329210 - -1615926944) ^ -1632707528)
             }
         };
 
@@ -235,7 +235,7 @@ namespace KLkKSrw98ct7gIsf6bT
             {
                 // The resource name is the language Value plus a fixed suffix; a language with no
                 // matching resource is silently left out.
-                if (ZenveNo.Infrastructure.ResourcesUtils.EmbeddedResourceExists(System.Reflection.Assembly.GetExecutingAssembly(), languageViewModel.Value + PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(629212594 ^ 629214152)))
+                if (ZenveNo.Infrastructure.ResourcesUtils.EmbeddedResourceExists(System.Reflection.Assembly.GetExecutingAssembly(), languageViewModel.Value + PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(629212594 ^ 629214152)))
                 {
                     Program.SelectedLanguages.Add(languageViewModel);
                 }
@@ -257,17 +257,17 @@ namespace KLkKSrw98ct7gIsf6bT
 
             // Registers a handler for a named installer event before the message loop starts, so
             // the event is handled from the first page on.
-            ZenveNo.Infrastructure.EventManager.GetManager().AddEvent(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-1696964230 ^ -1696960522), new ZenveNo.Infrastructure.InstallerEventHandler(InstallerHost.GxT5MggRK));
+            ZenveNo.Infrastructure.EventManager.GetManager().AddEvent(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1696964230 ^ -1696960522), new ZenveNo.Infrastructure.InstallerEventHandler(InstallerHost.GxT5MggRK));
 
             // An empty or missing configured locale falls back to a fixed default; the key is read
             // twice, once to test and once to use.
-            string locale = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1870904120 ^ 1870901292), "") != "" ? ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-(-537736145)) ^ 537737413), "") : PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-32436042 + -1778731855) ^ -1811166257);
+            string locale = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1870904120 ^ 1870901292), "") != "" ? ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-(-537736145)) ^ 537737413), "") : PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-32436042 + -1778731855) ^ -1811166257);
 
             ZenveNo.Installation.WinForm.FormPageManager.GetManager().SetUserSelectedLocale(locale);
 
             // True only when the configured value equals one specific string exactly; anything
             // else, including missing, leaves dynamic config off.
-            useDynamicConfig = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(-252141324 ^ -252137916), "") == PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(unchecked(-1659548681 + 112238781) ^ -1547312546);
+            useDynamicConfig = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-252141324 ^ -252137916), "") == PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(unchecked(-1659548681 + 112238781) ^ -1547312546);
             
             // Blocks until MainForm closes; everything after startup runs from form events.
             Application.Run(MainForm);
@@ -309,7 +309,7 @@ namespace KLkKSrw98ct7gIsf6bT
         {
             if (useDynamicConfig && !config.J2Zw4eFKCM())
             {
-                FormPageManager.GetManager().LoadFormName(PXqjYdIxlOXKuo3TqG0.StringDecoder.glgI9P1k69(1320009219 ^ 1320009387));
+                FormPageManager.GetManager().LoadFormName(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1320009219 ^ 1320009387));
             }
             else
             {

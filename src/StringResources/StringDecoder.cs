@@ -7,11 +7,6 @@ namespace StringResources
 {
     internal static class StringDecoder
     {
-        public static string tcw3MwkQ4v(int id)
-        {
-            return GetString(id);
-        }
-
         public static string GetString(int id)
         {
             return "S" + id;
@@ -23,7 +18,7 @@ namespace PXqjYdIxlOXKuo3TqG0
 {
     internal static class StringDecoder
     {
-        public static string glgI9P1k69(int id)
+        public static string GetString(int id)
         {
             return "P" + id;
         }

@@ -39,7 +39,7 @@ namespace ZenveNo
         {
             base.OnShown(sender, e);
 
-            string initError = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(StringResources.StringDecoder.tcw3MwkQ4v(216), "");
+            string initError = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(StringResources.StringDecoder.GetString(216), "");
             if(initError == null || initError == "")
             {
                 showWeb = false;
@@ -52,7 +52,7 @@ namespace ZenveNo
         {
             if(showWeb)
             {
-                System.Diagnostics.Process.Start(ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(StringResources.StringDecoder.tcw3MwkQ4v(216), ""));
+                System.Diagnostics.Process.Start(ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetStringValue(StringResources.StringDecoder.GetString(216), ""));
             }
             base.QuitButtonClick(sender, e);
         }
@@ -112,16 +112,16 @@ namespace ZenveNo
             this.rtbTip.AutoSize = true;
             this.rtbTip.BackColor = System.Drawing.Color.FromArgb(206, 207, 209);
             this.rtbTip.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.rtbTip.Font = new System.Drawing.Font(StringResources.StringDecoder.tcw3MwkQ4v(266), 12F);
+            this.rtbTip.Font = new System.Drawing.Font(StringResources.StringDecoder.GetString(266), 12F);
             this.rtbTip.ForeColor = System.Drawing.Color.Black;
             this.rtbTip.LineSpacing = 300;
             this.rtbTip.Location = new System.Drawing.Point(55, 277);
-            this.rtbTip.Name = StringResources.StringDecoder.tcw3MwkQ4v(280);
+            this.rtbTip.Name = StringResources.StringDecoder.GetString(280);
             this.rtbTip.ReadOnly = true;
             this.rtbTip.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.None;
             this.rtbTip.Size = new System.Drawing.Size(484, 22);
             this.rtbTip.TabIndex = 99;
-            this.rtbTip.Text = StringResources.StringDecoder.tcw3MwkQ4v(312);
+            this.rtbTip.Text = StringResources.StringDecoder.GetString(312);
             this.rtbTip.MouseDown += new MouseEventHandler(this.BackgroundMouseDown);
             // 
             // rtbTitle
@@ -131,23 +131,23 @@ namespace ZenveNo
             this.rtbTitle.AutoSize = true;
             this.rtbTitle.BackColor = System.Drawing.SystemColors.Control;
             this.rtbTitle.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.rtbTitle.Font = new System.Drawing.Font(StringResources.StringDecoder.tcw3MwkQ4v(266), 15.5F, System.Drawing.FontStyle.Bold);
+            this.rtbTitle.Font = new System.Drawing.Font(StringResources.StringDecoder.GetString(266), 15.5F, System.Drawing.FontStyle.Bold);
             this.rtbTitle.ForeColor = System.Drawing.Color.Black;
             this.rtbTitle.LineSpacing = 350;
             this.rtbTitle.Location = new System.Drawing.Point(55, 242);
-            this.rtbTitle.Name = StringResources.StringDecoder.tcw3MwkQ4v(372);
+            this.rtbTitle.Name = StringResources.StringDecoder.GetString(372);
             this.rtbTitle.ReadOnly = true;
             this.rtbTitle.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.None;
             this.rtbTitle.Size = new System.Drawing.Size(484, 29);
             this.rtbTitle.TabIndex = 99;
-            this.rtbTitle.Text = StringResources.StringDecoder.tcw3MwkQ4v(392);
+            this.rtbTitle.Text = StringResources.StringDecoder.GetString(392);
             this.rtbTitle.MouseDown += new MouseEventHandler(this.BackgroundMouseDown);
             // 
             // pageIndicator
             // 
             pageIndicator.BackColor = System.Drawing.Color.Transparent;
             pageIndicator.Location = new System.Drawing.Point(167, 0);
-            pageIndicator.Name = StringResources.StringDecoder.tcw3MwkQ4v(436);
+            pageIndicator.Name = StringResources.StringDecoder.GetString(436);
             pageIndicator.Size = new System.Drawing.Size(269, 57);
             pageIndicator.TabIndex = 200;
             // 
@@ -158,7 +158,7 @@ namespace ZenveNo
             this.picBg.Dock = System.Windows.Forms.DockStyle.Fill;
             this.picBg.Location = new System.Drawing.Point(0, 0);
             this.picBg.Margin = new System.Windows.Forms.Padding(0);
-            this.picBg.Name = StringResources.StringDecoder.tcw3MwkQ4v(478);
+            this.picBg.Name = StringResources.StringDecoder.GetString(478);
             this.picBg.Size = new System.Drawing.Size(600, 460);
             this.picBg.TabIndex = 6;
             this.picBg.TabStop = false;
@@ -171,16 +171,16 @@ namespace ZenveNo
             this.rtbProductName.AutoSize = true;
             this.rtbProductName.BackColor = System.Drawing.Color.White;
             this.rtbProductName.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.rtbProductName.Font = new System.Drawing.Font(StringResources.StringDecoder.tcw3MwkQ4v(266), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rtbProductName.Font = new System.Drawing.Font(StringResources.StringDecoder.GetString(266), 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.rtbProductName.ForeColor = System.Drawing.Color.FromArgb(164, 164, 164);
             this.rtbProductName.LineSpacing = 300;
             this.rtbProductName.Location = new System.Drawing.Point(36, 51);
-            this.rtbProductName.Name = StringResources.StringDecoder.tcw3MwkQ4v(508);
+            this.rtbProductName.Name = StringResources.StringDecoder.GetString(508);
             this.rtbProductName.ReadOnly = true;
             this.rtbProductName.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.None;
             this.rtbProductName.Size = new System.Drawing.Size(308, 22);
             this.rtbProductName.TabIndex = 99;
-            this.rtbProductName.Text = StringResources.StringDecoder.tcw3MwkQ4v(508);
+            this.rtbProductName.Text = StringResources.StringDecoder.GetString(508);
             // 
             // pictureLogo
             // 
@@ -189,7 +189,7 @@ namespace ZenveNo
             this.pictureLogo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.pictureLogo.Image = ((System.Drawing.Image)(DotWrapper.Properties.Resources.Logo));
             this.pictureLogo.Location = new System.Drawing.Point(12, 51);
-            this.pictureLogo.Name = StringResources.StringDecoder.tcw3MwkQ4v(536);
+            this.pictureLogo.Name = StringResources.StringDecoder.GetString(536);
             this.pictureLogo.Rounded = false;
             this.pictureLogo.Size = new System.Drawing.Size(16, 16);
             this.pictureLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -203,10 +203,10 @@ namespace ZenveNo
             this.divider_0.BackColor = System.Drawing.Color.FromArgb(229, 229, 229);
             this.divider_0.Location = new System.Drawing.Point(1, 80);
             this.divider_0.MaximumSize = new System.Drawing.Size(600, 1);
-            this.divider_0.Name = StringResources.StringDecoder.tcw3MwkQ4v(572);
+            this.divider_0.Name = StringResources.StringDecoder.GetString(572);
             this.divider_0.Size = new System.Drawing.Size(598, 1);
             this.divider_0.TabIndex = 203;
-            this.divider_0.Text = StringResources.StringDecoder.tcw3MwkQ4v(572);
+            this.divider_0.Text = StringResources.StringDecoder.GetString(572);
             // 
             // divider_1
             // 
@@ -214,10 +214,10 @@ namespace ZenveNo
             this.divider_1.BackColor = System.Drawing.Color.FromArgb(229, 229, 229);
             this.divider_1.Location = new System.Drawing.Point(1, 40);
             this.divider_1.MaximumSize = new System.Drawing.Size(600, 1);
-            this.divider_1.Name = StringResources.StringDecoder.tcw3MwkQ4v(592);
+            this.divider_1.Name = StringResources.StringDecoder.GetString(592);
             this.divider_1.Size = new System.Drawing.Size(598, 1);
             this.divider_1.TabIndex = 202;
-            this.divider_1.Text = StringResources.StringDecoder.tcw3MwkQ4v(592);
+            this.divider_1.Text = StringResources.StringDecoder.GetString(592);
             // 
             // divider
             // 
@@ -225,10 +225,10 @@ namespace ZenveNo
             this.divider.BackColor = System.Drawing.Color.FromArgb(229, 229, 229);
             this.divider.Location = new System.Drawing.Point(1, 400);
             this.divider.MaximumSize = new System.Drawing.Size(600, 1);
-            this.divider.Name = StringResources.StringDecoder.tcw3MwkQ4v(612);
+            this.divider.Name = StringResources.StringDecoder.GetString(612);
             this.divider.Size = new System.Drawing.Size(598, 1);
             this.divider.TabIndex = 201;
-            this.divider.Text = StringResources.StringDecoder.tcw3MwkQ4v(612);
+            this.divider.Text = StringResources.StringDecoder.GetString(612);
             // 
             // picQuit
             // 
@@ -236,9 +236,9 @@ namespace ZenveNo
             picQuit.BackColor = System.Drawing.Color.Transparent;
             picQuit.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             picQuit.Cursor = System.Windows.Forms.Cursors.Hand;
-            picQuit.Image = ((System.Drawing.Image)(resources.GetObject(StringResources.StringDecoder.tcw3MwkQ4v(632))));
+            picQuit.Image = ((System.Drawing.Image)(resources.GetObject(StringResources.StringDecoder.GetString(632))));
             picQuit.Location = new System.Drawing.Point(574, 10);
-            picQuit.Name = StringResources.StringDecoder.tcw3MwkQ4v(662);
+            picQuit.Name = StringResources.StringDecoder.GetString(662);
             picQuit.Rounded = false;
             picQuit.Size = new System.Drawing.Size(19, 19);
             picQuit.TabIndex = 22;
@@ -252,7 +252,7 @@ namespace ZenveNo
             picIcon.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             picIcon.Image = global::DotWrapper.Properties.Resources.Error_Gears;
             picIcon.Location = new System.Drawing.Point(247, 146);
-            picIcon.Name = StringResources.StringDecoder.tcw3MwkQ4v(680);
+            picIcon.Name = StringResources.StringDecoder.GetString(680);
             picIcon.Rounded = false;
             picIcon.Size = new System.Drawing.Size(90, 90);
             picIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
@@ -268,15 +268,15 @@ namespace ZenveNo
             this.btnQuit.ColorRight = System.Drawing.Color.FromArgb(97, 167, 255);
             this.btnQuit.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnQuit.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnQuit.Font = new System.Drawing.Font(StringResources.StringDecoder.tcw3MwkQ4v(266), 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.btnQuit.Font = new System.Drawing.Font(StringResources.StringDecoder.GetString(266), 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.btnQuit.ForeColor = System.Drawing.SystemColors.ButtonFace;
             this.btnQuit.Location = new System.Drawing.Point(450, 413);
             this.btnQuit.Margin = new System.Windows.Forms.Padding(0);
-            this.btnQuit.Name = StringResources.StringDecoder.tcw3MwkQ4v(700);
+            this.btnQuit.Name = StringResources.StringDecoder.GetString(700);
             this.btnQuit.Radius = 30;
             this.btnQuit.Size = new System.Drawing.Size(130, 36);
             this.btnQuit.TabIndex = 3;
-            this.btnQuit.Text = StringResources.StringDecoder.tcw3MwkQ4v(720);
+            this.btnQuit.Text = StringResources.StringDecoder.GetString(720);
             this.btnQuit.TextUpperCase = false;
             this.btnQuit.UseVisualStyleBackColor = false;
             this.btnQuit.Click += new EventHandler(this.QuitButtonClick);
@@ -287,10 +287,10 @@ namespace ZenveNo
             this.main_ErroRedirect.Checked = true;
             this.main_ErroRedirect.CheckState = System.Windows.Forms.CheckState.Checked;
             this.main_ErroRedirect.Location = new System.Drawing.Point(218, 355);
-            this.main_ErroRedirect.Name = StringResources.StringDecoder.tcw3MwkQ4v(734);
+            this.main_ErroRedirect.Name = StringResources.StringDecoder.GetString(734);
             this.main_ErroRedirect.Size = new System.Drawing.Size(164, 17);
             this.main_ErroRedirect.TabIndex = 225;
-            this.main_ErroRedirect.Text = StringResources.StringDecoder.tcw3MwkQ4v(776);
+            this.main_ErroRedirect.Text = StringResources.StringDecoder.GetString(776);
             this.main_ErroRedirect.UseVisualStyleBackColor = true;
             this.main_ErroRedirect.CheckedChanged += new System.EventHandler(this.main_ErroRedirect_CheckedChanged);
             // 
@@ -314,8 +314,8 @@ namespace ZenveNo
             this.Controls.Add(this.rtbTip);
             this.Controls.Add(this.picBg);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = StringResources.StringDecoder.tcw3MwkQ4v(834);
-            this.Text = StringResources.StringDecoder.tcw3MwkQ4v(888);
+            this.Name = StringResources.StringDecoder.GetString(834);
+            this.Text = StringResources.StringDecoder.GetString(888);
             ((System.ComponentModel.ISupportInitialize)(this.picBg)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureLogo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picQuit)).EndInit();

@@ -11,13 +11,13 @@ namespace ZenveNo.Installation.WinForm
     /// </summary>
     public class FormPageManager
     {
-        public static readonly string FORMSPLASH_NAME = StringResources.StringDecoder.tcw3MwkQ4v(0);
-        public static readonly string FORMWELCOME_NAME = StringResources.StringDecoder.tcw3MwkQ4v(24);
-        public static readonly string FORMOPTIONAL_NAME = StringResources.StringDecoder.tcw3MwkQ4v(50);
-        public static readonly string FORMPROGRESS_NAME = StringResources.StringDecoder.tcw3MwkQ4v(78);
-        public static readonly string FORMFINISH_NAME = StringResources.StringDecoder.tcw3MwkQ4v(106);
-        public static readonly string FORMDOWNLOADERROR_NAME = StringResources.StringDecoder.tcw3MwkQ4v(130);
-        public static readonly string FORMCONFIGURATIONERROR_NAME = StringResources.StringDecoder.tcw3MwkQ4v(168);
+        public static readonly string FORMSPLASH_NAME = StringResources.StringDecoder.GetString(0);
+        public static readonly string FORMWELCOME_NAME = StringResources.StringDecoder.GetString(24);
+        public static readonly string FORMOPTIONAL_NAME = StringResources.StringDecoder.GetString(50);
+        public static readonly string FORMPROGRESS_NAME = StringResources.StringDecoder.GetString(78);
+        public static readonly string FORMFINISH_NAME = StringResources.StringDecoder.GetString(106);
+        public static readonly string FORMDOWNLOADERROR_NAME = StringResources.StringDecoder.GetString(130);
+        public static readonly string FORMCONFIGURATIONERROR_NAME = StringResources.StringDecoder.GetString(168);
 
         /// <summary>The order of LoadNextForm.</summary>
         private static readonly string[] PageOrder = { FORMSPLASH_NAME, FORMWELCOME_NAME, FORMOPTIONAL_NAME, FORMPROGRESS_NAME, FORMFINISH_NAME };
