@@ -75,12 +75,10 @@ namespace Launching
 
         public static SetupState CreateSetupState()
         {
-            SetupState initialState = new SetupState();
+            SetupState result = new SetupState();
 
-            initialState.IsDynamicConfigLoaded = false;
-            initialState.IsRemoteConfigLoaded = false;
-
-            SetupState result = initialState;
+            result.IsDynamicConfigLoaded = false;
+            result.IsRemoteConfigLoaded = false;
 
             if (forcedFlow)
             {

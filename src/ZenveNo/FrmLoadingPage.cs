@@ -82,7 +82,7 @@ namespace ZenveNo
             this.logo.Anchor = AnchorStyles.Top;
             this.logo.BackColor = System.Drawing.Color.FromArgb(25, 27, 49);
             this.logo.BackgroundImageLayout = ImageLayout.Center;
-            this.logo.Image = (System.Drawing.Image)Resources.Logo;
+            this.logo.Image = Resources.Logo;
             this.logo.Location = new System.Drawing.Point(10, 10);
             this.logo.Name = "pictureBox1";
             this.logo.Rounded = true;
@@ -106,7 +106,7 @@ namespace ZenveNo
             this.loadingBack.Anchor = AnchorStyles.Top;
             this.loadingBack.BackColor = System.Drawing.Color.FromArgb(25, 27, 49);
             this.loadingBack.BackgroundImageLayout = ImageLayout.Center;
-            this.loadingBack.Image = (System.Drawing.Image)Resources.Loading;
+            this.loadingBack.Image = Resources.Loading;
             this.loadingBack.Location = new System.Drawing.Point(189, 99);
             this.loadingBack.Name = "LoadingBack";
             this.loadingBack.Rounded = true;
