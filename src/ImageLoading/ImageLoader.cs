@@ -66,11 +66,11 @@ namespace ImageLoading
             return Image.FromStream(imageStream);
         }
 
-        public static Image LoadImageAsync(string imagePath, string encoding, Action<Image> pictureReslover = null)
+        public static Image LoadImageAsync(string imagePath, string encoding, Action<Image> pictureResolver = null)
         {
             var requestData = new ImageRequestState();
             requestData.Source = encoding;
-            requestData.Callback = pictureReslover;
+            requestData.Callback = pictureResolver;
             requestData.Result = null;
 
             if (string.IsNullOrWhiteSpace(imagePath)) return requestData.Result;
@@ -96,11 +96,11 @@ namespace ImageLoading
                     }
                     else
                     {
-                        Action imaageResolverAction = delegate() { request.BeginGetResponse(requestData.OnResponseReceived, request); };
+                        Action imageResolverAction = delegate() { request.BeginGetResponse(requestData.OnResponseReceived, request); };
                         // With a callback the method returns null at once. The request is started
                         // from a delegate run asynchronously, and EndInvoke on that same delegate
                         // completes its call. The image reaches the caller only through Callback.
-                        imaageResolverAction.BeginInvoke((data) => ((Action)data.AsyncState).EndInvoke(data), imaageResolverAction);
+                        imageResolverAction.BeginInvoke((data) => ((Action)data.AsyncState).EndInvoke(data), imageResolverAction);
                     }
                 }
                 catch (Exception)

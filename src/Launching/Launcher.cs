@@ -65,8 +65,8 @@ namespace Launching
             FormPageManager.GetManager().Bind(mainForm, PageBinder);
             EventManager.GetManager().AddEvent("Exit", new InstallerEventHandler(FormPageBinder.ScheduleFormLoad));
 
-            string stage = ConfigParser.GetConfig().GetStringValue("Package", "") != "" ? ConfigParser.GetConfig().GetStringValue("Package", "") : Constants.PROD;
-            FormPageManager.GetManager().SetUserSelectedLocale(stage);
+            string locale = ConfigParser.GetConfig().GetStringValue("Package", "") != "" ? ConfigParser.GetConfig().GetStringValue("Package", "") : Constants.PROD;
+            FormPageManager.GetManager().SetUserSelectedLocale(locale);
 
             forcedFlow = ConfigParser.GetConfig().GetStringValue("Arguments", "") == Constants.NAME;
 
@@ -93,9 +93,9 @@ namespace Launching
             return result;
         }
 
-        public static void ShowNextPage(SetupState d)
+        public static void ShowNextPage(SetupState state)
         {
-            if (forcedFlow && !d.IsDynamicConfigLoaded)
+            if (forcedFlow && !state.IsDynamicConfigLoaded)
             {
                 FormPageManager.GetManager().LoadFormName(FormPageManager.FORMDOWNLOADERROR_NAME);
             }

@@ -19,8 +19,8 @@ namespace Transport
 
         public string SendWithRetry(HttpWebRequest request, string dataToSend = "")
         {
-            string responseSrtr = "";
-            string session_for_max_retries = null;
+            string responseText = "";
+            string sessionId = null;
             bool success = false;
             bool retry = true;
             int retries = 0;
@@ -43,10 +43,10 @@ namespace Transport
                     HttpWebResponse response = duplicate.GetResponse() as HttpWebResponse;
                     if (response != null && duplicate.HaveResponse && response != null)
                     {
-                        session_for_max_retries = response.GetResponseHeader("x-id");
+                        sessionId = response.GetResponseHeader("x-id");
                         using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                         {
-                            responseSrtr = reader.ReadToEnd();
+                            responseText = reader.ReadToEnd();
                             success = true;
                         }
                     }
@@ -68,10 +68,10 @@ namespace Transport
                 }
                 retries++;
             }
-            if (!string.IsNullOrEmpty(session_for_max_retries)) {
-                AnalyticsManager.GetManager().AddBaseParam("as_zero_session", session_for_max_retries, true);
+            if (!string.IsNullOrEmpty(sessionId)) {
+                AnalyticsManager.GetManager().AddBaseParam("as_zero_session", sessionId, true);
             }
-            return responseSrtr;
+            return responseText;
         }
 
         private HttpWebRequest DuplicateRequest(HttpWebRequest originalRequest)

@@ -68,7 +68,7 @@ namespace ZenveNo
             }
         }
 
-        private void RetryButtonClicked(object d, EventArgs e)
+        private void RetryButtonClicked(object sender, EventArgs e)
         {
             ProgressBarUpdater.RetryClicked();
             FormPageManager.GetManager().LoadFormName(FormPageManager.FORMPROGRESS_NAME);

@@ -55,12 +55,12 @@ namespace ZenveNo
             this.btnOK.Click += this.NextPage;
         }
 
-        private void SizeMatch(object d, EventArgs e)
+        private void SizeMatch(object sender, EventArgs e)
         {
-            RichTextBox o = d as RichTextBox;
-            SizeF val = Graphics.FromHwnd(o.Handle).MeasureString(o.Text, o.Font);
-            val.Width += 10f;
-            o.Size = val.ToSize();
+            RichTextBox textBox = sender as RichTextBox;
+            SizeF size = Graphics.FromHwnd(textBox.Handle).MeasureString(textBox.Text, textBox.Font);
+            size.Width += 10f;
+            textBox.Size = size.ToSize();
         }
 
         protected override void BackgroundMouseDown(object sender, MouseEventArgs e)

@@ -156,15 +156,15 @@ namespace ZenveNo.Professional.Analytics
         {
             while (true)
             {
-                bool hasPendingrequests = false;
+                bool hasPendingRequests = false;
                 lock (baseParams)
                 {
                     foreach (AnalyticsClient client in clients)
                     {
-                        hasPendingrequests |= client.DlTime() < 15000;
+                        hasPendingRequests |= client.DlTime() < 15000;
                     }
                 }
-                if (!hasPendingrequests)
+                if (!hasPendingRequests)
                 {
                     break;
                 }

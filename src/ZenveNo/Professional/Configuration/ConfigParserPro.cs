@@ -25,11 +25,11 @@ namespace ZenveNo.Professional.Configuration
         /// </summary>
         internal override void ReadProductData(ref ZenveNo.Installation.Configuration.ProductSettings productsettings, System.Xml.XmlNode productStaticData, System.Xml.XmlNode productDynamicData)
         {
-            var productsettingspro = new ZenveNo.Professional.Configuration.ProductSettingsPro();
-            productsettingspro.Skin = ZenveNo.Infrastructure.XmlParser.GetStringValue(productDynamicData, StringResources.StringDecoder.GetString(-1534406346 ^ -1534397326));
-            productsettingspro.GroupName = ZenveNo.Infrastructure.XmlParser.GetStringValue(productDynamicData, StringResources.StringDecoder.GetString(-245631157 ^ -245640677));
-            productsettingspro.AnalyticsParams = this.ReadAnalyticsParams(productStaticData.SelectNodes(StringResources.StringDecoder.GetString(562713268 ^ 562722770)));
-            productsettings.Other = productsettingspro;
+            var settingsPro = new ZenveNo.Professional.Configuration.ProductSettingsPro();
+            settingsPro.Skin = ZenveNo.Infrastructure.XmlParser.GetStringValue(productDynamicData, StringResources.StringDecoder.GetString(-1534406346 ^ -1534397326));
+            settingsPro.GroupName = ZenveNo.Infrastructure.XmlParser.GetStringValue(productDynamicData, StringResources.StringDecoder.GetString(-245631157 ^ -245640677));
+            settingsPro.AnalyticsParams = this.ReadAnalyticsParams(productStaticData.SelectNodes(StringResources.StringDecoder.GetString(562713268 ^ 562722770)));
+            productsettings.Other = settingsPro;
         }
 
         /// <summary>
@@ -42,9 +42,9 @@ namespace ZenveNo.Professional.Configuration
             var dictionary = new System.Collections.Generic.Dictionary<string, string>();
             foreach (System.Xml.XmlNode xmlNode in nodes)
             {
-                string stringValue = ZenveNo.Infrastructure.XmlParser.GetStringValue(xmlNode, StringResources.StringDecoder.GetString(61497756 ^ -1243739471 ^ -1233891655));
-                string stringValue2 = ZenveNo.Infrastructure.XmlParser.GetStringValue(xmlNode, StringResources.StringDecoder.GetString(485753112 << 4 ^ -817881704));
-                dictionary.Add(stringValue, stringValue2);
+                string key = ZenveNo.Infrastructure.XmlParser.GetStringValue(xmlNode, StringResources.StringDecoder.GetString(61497756 ^ -1243739471 ^ -1233891655));
+                string value = ZenveNo.Infrastructure.XmlParser.GetStringValue(xmlNode, StringResources.StringDecoder.GetString(485753112 << 4 ^ -817881704));
+                dictionary.Add(key, value);
             }
             return dictionary;
         }
@@ -57,13 +57,13 @@ namespace ZenveNo.Professional.Configuration
         public override void SetConfigValue(string entryKey, string entryValue)
         {
             if (System.Linq.Enumerable.Contains<string>(ZenveNo.Professional.Configuration.ConfigConstsPro.SensitiveConfigKeys, entryKey.ToUpper())) return;
-            string d = entryKey;
+            string key = entryKey;
             // The prefix is added only when absent, so it is never doubled.
-            if (!d.StartsWith(StringResources.StringDecoder.GetString(unchecked(1593645277 - -1087937409) ^ -1613393472)))
+            if (!key.StartsWith(StringResources.StringDecoder.GetString(unchecked(1593645277 - -1087937409) ^ -1613393472)))
             {
-                d = StringResources.StringDecoder.GetString(unchecked(1593645277 - -1087937409) ^ -1613393472) + d;
+                key = StringResources.StringDecoder.GetString(unchecked(1593645277 - -1087937409) ^ -1613393472) + key;
             }
-            this.SetStringValue(d, this.ParseConfigValue(entryKey, entryValue));
+            this.SetStringValue(key, this.ParseConfigValue(entryKey, entryValue));
         }
     }
 

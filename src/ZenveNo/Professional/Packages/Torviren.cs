@@ -316,9 +316,9 @@ namespace ZenveNo.Professional.Packages
             {
                 return this._packageDictionary[settings.Name];
             }
-            var packagepro = new InstallationPackagePro(settings);
-            packagepro.SetOptional(this.AllOptional);
-            return packagepro;
+            var package = new InstallationPackagePro(settings);
+            package.SetOptional(this.AllOptional);
+            return package;
         }
 
         /// <summary>
@@ -328,10 +328,10 @@ namespace ZenveNo.Professional.Packages
         /// </summary>
         private void HandleLayoutShown(string productName, int index)
         {
-            var packagepro = (InstallationPackagePro)this._packageDictionary[productName];
-            if (packagepro == null) return;
-            packagepro.ReadyToReport = true;
-            packagepro.AddProductPosition(index + 1);
+            var package = (InstallationPackagePro)this._packageDictionary[productName];
+            if (package == null) return;
+            package.ReadyToReport = true;
+            package.AddProductPosition(index + 1);
         }
 
         /// <summary>
@@ -361,8 +361,8 @@ namespace ZenveNo.Professional.Packages
         /// </summary>
         internal static int ReadFlowLimit(string name)
         {
-            int num2 = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetIntValue(StringResources.StringDecoder.GetString(-245631157 ^ -245640399) + name, int.MaxValue);
-            if (num2 != -1) return num2;
+            int limit = ZenveNo.Installation.Configuration.ConfigParser.GetConfig().GetIntValue(StringResources.StringDecoder.GetString(-245631157 ^ -245640399) + name, int.MaxValue);
+            if (limit != -1) return limit;
             return int.MaxValue;
         }
 

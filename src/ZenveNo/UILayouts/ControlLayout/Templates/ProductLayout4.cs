@@ -19,10 +19,10 @@ namespace ZenveNo.UILayouts.ControlLayout.Templates
 		{
 			InitializeComponent();
 
-			var tCol = ConfigParser.GetConfig().GetColorValue( "Color5" );
-			this.txDisclaimer.ForeColor = tCol;
-			this.rtfProductTitle.ForeColor = tCol;
-			this.rtfProductText.ForeColor = tCol;
+			var textColor = ConfigParser.GetConfig().GetColorValue( "Color5" );
+			this.txDisclaimer.ForeColor = textColor;
+			this.rtfProductTitle.ForeColor = textColor;
+			this.rtfProductText.ForeColor = textColor;
 			controlsLayout.SetLayout( this.ControlsPanel.Controls );
 			this.Dock = DockStyle.Fill;
 		}
@@ -40,7 +40,7 @@ namespace ZenveNo.UILayouts.ControlLayout.Templates
 			this.HandleChanges();
 		}
 
-		private void Refresh( object d, EventArgs e )
+		private void Refresh( object sender, EventArgs e )
 		{
 			this.txDisclaimer.Focus();
 		}

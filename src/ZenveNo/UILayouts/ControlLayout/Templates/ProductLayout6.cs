@@ -70,7 +70,7 @@ namespace ZenveNo.UILayouts.ControlLayout.Templates
 
         #region PRIVATE METHODS
 
-        private void ProductLayout6Load(object d, EventArgs e)
+        private void ProductLayout6Load(object sender, EventArgs e)
         {
             DisclaimerLabel.Focus();
             if (LogoPictureBox.Image == null)
