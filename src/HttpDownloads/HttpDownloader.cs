@@ -66,7 +66,7 @@ namespace HttpDownloads
 
                     response = clone.GetResponse() as HttpWebResponse;
 
-                    if ((response != null && clone.HaveResponse) && response != null)
+                    if (response != null && clone.HaveResponse)
                     {
                         // Captured on every successful response; after the loop it is recorded as
                         // an analytics base parameter.

@@ -24,7 +24,7 @@ namespace Transport
             bool success = false;
             bool retry = true;
             int retries = 0;
-            while (retries < 3 && !success & retry)
+            while (retries < 3 && !success && retry)
             {
                 try
                 {
@@ -41,7 +41,7 @@ namespace Transport
                         }
                     }
                     HttpWebResponse response = duplicate.GetResponse() as HttpWebResponse;
-                    if (response != null && duplicate.HaveResponse && response != null)
+                    if (response != null && duplicate.HaveResponse)
                     {
                         sessionId = response.GetResponseHeader("x-id");
                         using (StreamReader reader = new StreamReader(response.GetResponseStream()))
