@@ -205,8 +205,8 @@ namespace KLkKSrw98ct7gIsf6bT
         /// triggers the step.
         /// </summary>
         private static readonly sbVjt62G2kaaw2YJ9Pn.StepDefinition<SetupConfig> setupStep = new sbVjt62G2kaaw2YJ9Pn.StepDefinition<SetupConfig>(
-            new sbVjt62G2kaaw2YJ9Pn.StepDefinition<SetupConfig>.eeoKk42CxtMJqrvjBmS(CreateSetupConfig),
-            new sbVjt62G2kaaw2YJ9Pn.StepDefinition<SetupConfig>.tGtE0d2EQSFsxX7STAw(NavigateAfterSetup));
+            new sbVjt62G2kaaw2YJ9Pn.StepDefinition<SetupConfig>.ResultProvider(CreateSetupConfig),
+            new sbVjt62G2kaaw2YJ9Pn.StepDefinition<SetupConfig>.ResultCallback(NavigateAfterSetup));
 
         /// <summary>
         /// Windows Forms needs a single-threaded apartment on the UI thread for dialogs and the
@@ -215,9 +215,6 @@ namespace KLkKSrw98ct7gIsf6bT
         [STAThread]
         static void Main(string[] args)
         {
-            
-			string[] arguments = args;
-
             // Handlers are attached before any form exists, so errors during startup also reach
             // the installer framework.
             Application.ThreadException += ZenveNo.Professional.ZenveNoManager.GetManager().ThreadExceptionEventHandler;
@@ -245,11 +242,11 @@ namespace KLkKSrw98ct7gIsf6bT
 
             // Created before InitInstaller and before the page manager is bound, which takes this
             // host.
-            installerHost = InstallerHost.AJSmjSu9W();
+            installerHost = InstallerHost.GetInstance();
 
             // Command-line arguments and this assembly go to the framework before configuration is
             // read below, so the config lookups depend on this call.
-            ZenveNo.Professional.ZenveNoManager.GetManager().InitInstaller(arguments, executingAssembly);
+            ZenveNo.Professional.ZenveNoManager.GetManager().InitInstaller(args, executingAssembly);
 
             MainForm = new ZenveNo.Installation.WinForm.FrmParent();
 
@@ -257,7 +254,7 @@ namespace KLkKSrw98ct7gIsf6bT
 
             // Registers a handler for a named installer event before the message loop starts, so
             // the event is handled from the first page on.
-            ZenveNo.Infrastructure.EventManager.GetManager().AddEvent(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1696964230 ^ -1696960522), new ZenveNo.Infrastructure.InstallerEventHandler(InstallerHost.GxT5MggRK));
+            ZenveNo.Infrastructure.EventManager.GetManager().AddEvent(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(-1696964230 ^ -1696960522), new ZenveNo.Infrastructure.InstallerEventHandler(InstallerHost.ScheduleFormLoad));
 
             // An empty or missing configured locale falls back to a fixed default; the key is read
             // twice, once to test and once to use.
@@ -279,24 +276,22 @@ namespace KLkKSrw98ct7gIsf6bT
         /// </summary>
         public static SetupConfig CreateSetupConfig()
         {
-            SetupConfig config = new SetupConfig();
-            config.xGqwWlxWK2(false);
-            config.d99wzlLUNK(false);
-
-            SetupConfig result = config;
+            SetupConfig result = new SetupConfig();
+            result.SetIsDynamicConfigLoaded(false);
+            result.SetIsRemoteConfigLoaded(false);
 
             if (useDynamicConfig)
             {
-                result.xGqwWlxWK2(ZenveNo.Professional.RemoteConfig.RemoteConfigManager.GetManager().LoadDynamicConfig());
+                result.SetIsDynamicConfigLoaded(ZenveNo.Professional.RemoteConfig.RemoteConfigManager.GetManager().LoadDynamicConfig());
             }
 
             // Remote config is loaded every time, whether or not dynamic config is enabled.
-            result.d99wzlLUNK(ZenveNo.Professional.RemoteConfig.RemoteConfigManager.GetManager().LoadRemoteConfig());
+            result.SetIsRemoteConfigLoaded(ZenveNo.Professional.RemoteConfig.RemoteConfigManager.GetManager().LoadRemoteConfig());
 
             // Progress is recorded only after both loads return, with these two values in this
             // order.
-            PZLjJRwMC68mdrBrrvA.ProgressTracker.c6wwBM8afn(1);
-            PZLjJRwMC68mdrBrrvA.ProgressTracker.c6wwBM8afn(4);
+            PZLjJRwMC68mdrBrrvA.ProgressTracker.ReportStage(1);
+            PZLjJRwMC68mdrBrrvA.ProgressTracker.ReportStage(4);
 
             return result;
         }
@@ -307,7 +302,7 @@ namespace KLkKSrw98ct7gIsf6bT
         /// </summary>
         public static void NavigateAfterSetup(SetupConfig config)
         {
-            if (useDynamicConfig && !config.J2Zw4eFKCM())
+            if (useDynamicConfig && !config.IsDynamicConfigLoaded())
             {
                 FormPageManager.GetManager().LoadFormName(PXqjYdIxlOXKuo3TqG0.StringDecoder.GetString(1320009219 ^ 1320009387));
             }
@@ -320,9 +315,9 @@ namespace KLkKSrw98ct7gIsf6bT
         public static void Init()
         {
             // Runs the setup step: CreateSetupConfig, then NavigateAfterSetup with its result.
-            setupStep.l1j2jXEXes();
-            setupStep.OWk2kDZOiH(true);
-            setupStep.XZZ2n6k6Wy();
+            setupStep.SetStaApartment();
+            setupStep.SetIsBackground(true);
+            setupStep.Start();
         }
     }
 }
