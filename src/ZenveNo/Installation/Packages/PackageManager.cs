@@ -30,8 +30,8 @@ namespace ZenveNo.Installation.Packages
 
         /// <summary>True when the package may run as soon as it is downloaded.</summary>
         internal bool RunWhenDownloaded;
-        /// <summary>True while the installer finalizes: reports then skip the slower debug values.</summary>
-        internal bool IsFinalizing;
+        /// <summary>Set when the user quits: the quit report then skips the slower debug values.</summary>
+        internal bool HasUserQuit;
         /// <summary>The downloaded file.</summary>
         internal DownloadedFile LocalFile;
         /// <summary>The exit code of the run.</summary>
@@ -205,7 +205,7 @@ namespace ZenveNo.Installation.Packages
 
         internal void UserQuit()
         {
-            IsFinalizing = true;
+            HasUserQuit = true;
             var handler = OnUserQuit;
             if (handler != null && !IsFinal) handler();
         }

@@ -92,14 +92,14 @@ namespace ZenveNo.Professional.Packages
         /// <summary>
         /// Single exit for every outcome. HasReported is set before sending, so a later call such
         /// as a quit after a failure is ignored. Locale and debug parameters are added only when
-        /// IsFinalizing is false.
+        /// HasUserQuit is false.
         /// </summary>
         private void ReportResult(string result)
         {
             if (!this.ReadyToReport || this.HasReported) return;
             this.HasReported = true;
             this.AddAnalyticsParam(StringResources.StringDecoder.GetString(unchecked(-(512576921)) ^ -512581343), result);
-            if (!this.IsFinalizing) this.AddFinalizeParams();
+            if (!this.HasUserQuit) this.AddFinalizeParams();
             ZenveNo.Professional.Analytics.AnalyticsManager.GetManager().Report(this.AnalyticsParameters);
         }
 
